@@ -3,8 +3,6 @@ using OpenCvSharp.UserInterface;
 using System.Drawing.Imaging;
 using System.IO;
 using Microsoft.VisualBasic;
-using System.Windows.Media.Animation;
-using System.Windows.Shapes;
 using Path = System.IO.Path;
 
 namespace MimeTor
