@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+// WinForms controls are not thread-safe: run the tests one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MimeTor.Tests
+{
+    /// <summary>Reaches the private members of the program's classes.</summary>
+    internal static class Priv
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethod(name, All).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            Type type = target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) return (T)field.GetValue(target);
+            return (T)type.GetProperty(name, All).GetValue(target);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            Type type = target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) field.SetValue(target, value);
+            else type.GetProperty(name, All).SetValue(target, value);
+        }
+
+        /// <summary>The program starts in its own folder (files it loads lie beside it).</summary>
+        public static void InOutputFolder()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        }
+    }
+}
