@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace MimeTor
 {
@@ -36,6 +37,12 @@ namespace MimeTor
                 Y = y;
                 this.startSub = startSub;
             }
+        }
+
+        // 닫을 때 현재 패턴을 자동 저장 (다음 시작 때 readLastStatusPAT가 읽음)
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            mazSave();
         }
     }
 }
