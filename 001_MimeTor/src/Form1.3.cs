@@ -629,7 +629,7 @@ namespace MimeTor
             {
 
                 strFilePath = saveFileDialog.FileName;
-
+                mouseReadChannelNumber();
                 listPortOrgDviConv(strFilePath);
 
             }

@@ -435,7 +435,7 @@ namespace MimeTor
             {
                 // Files are ordered by creation time, not write time, so a file that was only
                 // re-saved does not count as newest.
-                string[] files = Directory.GetFiles(folderPath, "*.pat")
+                string[] files = Directory.GetFiles(folderPath, "*.pat*")
                     .OrderByDescending(f => new FileInfo(f).CreationTime)
                     .ToArray();
                 if (files.Length != 0)
