@@ -171,6 +171,8 @@ namespace MimeTor
             this.열기ㅐToolStripMenuItem,
             this.언어LangAToolStripMenuItem,
             this.도움말EToolStripMenuItem});
+            this.menuStrip1.AutoSize = false;
+            this.menuStrip1.Font = new System.Drawing.Font("굴림", 9F);
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1920, 24);
