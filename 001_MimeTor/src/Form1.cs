@@ -470,6 +470,7 @@ namespace MimeTor
                     // When the folder exists but holds no .pat file the port list is left as
                     // Form1_Load built it.
                     Console.WriteLine("해당 확장자를 가진 파일이 없습니다.");
+                    InitPortList();
                 }
             }
             else

@@ -64,6 +64,7 @@ namespace MimeTor.Tests
         {
             Assert.True(Environment.GetEnvironmentVariable("MONO_IOMAP") == "all", "the save folder is built with backslashes: run with MONO_IOMAP=all");
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ez-sign3");
+            bool had = Directory.Exists(dir);
             using (var f = Start())
             {
                 Priv.Call(f, "cboxMaxChannel_MouseDown", f, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
@@ -93,7 +94,11 @@ namespace MimeTor.Tests
                     Assert.Equal(65, top);
                 }
             }
-            finally { File.Delete(saved); }
+            finally
+            {
+                File.Delete(saved);
+                if (!had) Directory.Delete(dir);
+            }
         }
 
         [Fact]
