@@ -13,6 +13,10 @@ namespace OpenCvSharp
 
         public static CvCapture FromFile(string fileName)
         {
+            // FFmpeg reads a leading "C:" as a protocol and the MJPEG fallback's libjpeg clashes
+            // with libgdiplus in a WinForms process, so a relative name is opened by full path.
+            if (!System.IO.Path.IsPathRooted(fileName))
+                fileName = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), fileName);
             var video = new VideoCapture(fileName);
             if (!video.IsOpened())
             {
