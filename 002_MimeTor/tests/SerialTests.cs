@@ -205,9 +205,10 @@ namespace MimeTor.Tests
             Connect();
             object c = Priv.Get<object>(form, control);
             if (c is ComboBox box) box.SelectedIndex = value;
-            else if (c is CheckBox check) check.Checked = value == 1;
-            else ((RadioButton)c).Checked = value == 1;
-            foreach (string expected in lines.Split('|'))
+            else if (c is CheckBox check) check.Checked = true;
+            else ((RadioButton)c).Checked = true;
+            string[] sent = lines.Split('|');
+            foreach (string expected in sent)
             {
                 string got = Rx();
                 if (expected == "$TIME:") Assert.Matches(@"^\$TIME:\d{14}$", got);
@@ -215,7 +216,6 @@ namespace MimeTor.Tests
             }
             Assert.Equal(ack, Ack);
             // $OKnn of other commands leave the ack pending; its own code clears it.
-            string[] sent = lines.Split('|');
             string head = sent.Last().Split(':')[0];
             foreach (string other in sent.Where(l => l != "$TIME:" && l.Split(':')[0] != head))
             {
