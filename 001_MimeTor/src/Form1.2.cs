@@ -321,6 +321,7 @@ namespace MimeTor
             {
                 cboxMaxChannelLocked = true;
                 cboxMaxChannelAllowOneChange = false;
+                cboxMaxChannel.DroppedDown = false; // Mono keeps the open list's mouse grab across the style change
                 cboxMaxChannel.DropDownStyle = ComboBoxStyle.Simple;
                 cboxMaxChannel.BackColor = System.Drawing.Color.Gainsboro;
                 cboxMaxChannel.ForeColor = System.Drawing.Color.Black;

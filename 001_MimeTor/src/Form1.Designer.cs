@@ -682,7 +682,8 @@ namespace MimeTor
             this.cboxMaxChannel.Size = new System.Drawing.Size(45, 20);
             this.cboxMaxChannel.TabIndex = 0;
             this.cboxMaxChannel.SelectedIndexChanged += new System.EventHandler(this.cboxMaxChannel_SelectedIndexChanged);
-            this.cboxMaxChannel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cboxMaxChannel_MouseDown);
+            // unlocked on release: under Mono a style change on the press loses the button's release
+            this.cboxMaxChannel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.cboxMaxChannel_MouseDown);
             this.cboxMaxChannel.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cboxMaxChannel_KeyDown);
             // 
             // label9
