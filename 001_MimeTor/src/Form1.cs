@@ -18,7 +18,7 @@ namespace MimeTor
         int nCount;
         const float OnePixelCentimetre = 37.79f;
         const int VerticalLineHeight = 50;
-        readonly Pen gridLineColor;
+        readonly Pen gridLineColor = new Pen(Color.Gray);
         Image orgineImg;
         Image zoomedImage;
         Label mousePositionLabel;
