@@ -90,7 +90,7 @@ namespace MimeTor
             int cur = cboxCurrentChannel.SelectedIndex;
             lblNOP.Text = "최종번호:" + (cur >= 0 && cur < listPortOrg.Count ? listPortOrg[cur].Count : 0);
             lbtTotalNmber.Text = "전체번호:" + total;
-            lbtzoom.Text = "배율:x" + zoom;
+            lbtzoom.Text = "배율:" + zoom;
             labOrgSize.Text = "이미지:" + orgineImg.Width.ToString() + " x " + orgineImg.Height.ToString();
 
             // What the picture shows of the undo history (the timer redraws when it moves on).

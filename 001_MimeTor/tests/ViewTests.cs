@@ -60,7 +60,7 @@ namespace MimeTor.Tests
             {
                 for (int i = 0; i < 12; i++) Priv.Call(f, "btnZoomIn_Click", f, EventArgs.Empty);
                 Assert.Equal(9, f.ZoomCnt);
-                Assert.Equal("배율:x80", Get<Label>(f, "lbtzoom").Text);
+                Assert.Equal("배율:80", Get<Label>(f, "lbtzoom").Text);
                 for (int i = 0; i < 12; i++) Priv.Call(f, "btnZoomOut_Click", f, EventArgs.Empty);
                 Assert.Equal(0, f.ZoomCnt);
             }
