@@ -53,7 +53,7 @@ namespace MimeTor
             int gap_x = 0, gap_y = 0;
             for (int i = 0; i < 1; i++) // Version 3.0 방향설정에서 '복본수' 없음으로 Version 2 Backup
             {
-                for (int j = 0; j < listPortOrg[cboxCurrentChannel.SelectedIndex].Count; j++)
+                for (int j = 0, n = listPortOrg[cboxCurrentChannel.SelectedIndex].Count; j < n; j++)
                 {
                     var pt = listPortOrg[cboxCurrentChannel.SelectedIndex][j];
                     if (j == 0)
