@@ -42,7 +42,7 @@ namespace MimeTor.Tests
             Priv.Set(f, "listInY", y);
         }
 
-        // A left click at pixel (x, y) as pBox raises it (down, click, up), with a modifier key
+        // A left click at pixel (x, y) as pBox raises it (down, then click), with a modifier key
         // held (0x11 Ctrl, 0x12 Alt) in the key table that Mono's Control.ModifierKeys reads.
         static void LeftClick(Form1 f, int x, int y, int vk = 0)
         {
@@ -168,6 +168,10 @@ namespace MimeTor.Tests
                 Assert.Equal("2,0 5,3", Port(f, 0));
                 Assert.Equal("9,9 6,1", Port(f, 1));
 
+                // The view's timer records the key moves as one undo step.
+                Priv.Call(f, "TimerTime10ms_Tick", f, EventArgs.Empty);
+                Priv.Call(f, "Undo");
+                Assert.Equal("2,1 5,4", Port(f, 0));
                 Priv.Call(f, "Undo");
                 Assert.Equal("0,0 3,3", Port(f, 0));
                 Assert.Equal("9,9 4,1", Port(f, 1));
