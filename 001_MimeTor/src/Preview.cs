@@ -393,6 +393,7 @@ namespace MimeTor
             }
             //기존 파일 핸들링
             fileHeaderRead(mazFilePath);
+            if (buffer.Length == MAZ_HEADER_SIZE) return; // start code refused: buffer is still the header
 
             if (_Patwidth > mazWidth && _Patheight > mazHeight && _PatNOP > mazOenFrameNum)
             {
@@ -441,6 +442,7 @@ namespace MimeTor
             playStatus = false;
             progressBar1.Value = 0;
             timmerStart = false;
+            pauseStatus = false;
             play.Dispose();
         }
 

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using OpenCvSharp;
+using Xunit;
+
+namespace MimeTor.Tests
+{
+    public class MazTests : IDisposable
+    {
+        const int W = 64, H = 48;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "maztests");
+        readonly List<string> messages = new List<string>();
+        Form1 form;
+
+        public MazTests()
+        {
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            Priv.InOutputFolder();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            form?.Dispose();
+        }
+
+        // Form1 with the media as background (what opening a background does) and numbers on ports 0 and 1.
+        List<List<Form1.Location>> OpenForm1(string media)
+        {
+            form = new Form1();
+            Priv.Call(form, "LoadFirstFrame", media);
+            Priv.Call(form, "Form1_Load", form, EventArgs.Empty);
+            var ports = Priv.Get<List<List<Form1.Location>>>(form, "listPortOrg");
+            for (int k = 0; k < 10; k++)
+            {
+                ports[0].Add(new Form1.Location(4 + k * 6, 8));
+                ports[1].Add(new Form1.Location(4 + k * 6, 32));
+            }
+            return ports;
+        }
+
+        // Form1's MAZ button, then the maker with the media in its list and its make button.
+        byte[] MakeMaz(string media)
+        {
+            Priv.Call(form, "btnMazSave_Click", form, EventArgs.Empty);
+            var maker = Priv.Get<MazMake>(form, "mazMake");
+            Priv.Get<List<string>>(maker, "selectedFiles").Add(media);
+            Priv.Call(maker, "UpdateFileList");
+            CloseMessageBoxes(() => Priv.Call(maker, "btmMakeMaz_Click", maker, EventArgs.Empty));
+            Assert.Equal(new[] { "완료되었습니다" }, messages);
+            int nop = Priv.Get<ComboBox>(form, "cboxMaxNop").SelectedIndex + 1;
+            int ch = Convert.ToInt32(Priv.Get<ComboBox>(form, "cboxMaxChannel").SelectedItem);
+            return File.ReadAllBytes(Path.Combine(dir, Path.GetFileNameWithoutExtension(media) + "_P" + ch + "_N" + nop + ".maz"));
+        }
+
+        // Form1's preview button, then play of the .maz (the file dialog only sets mazFilePath).
+        Preview Play(string maz)
+        {
+            Priv.Call(form, "btnPreView_Click", form, EventArgs.Empty);
+            var preview = Priv.Get<Preview>(form, "preview");
+            Priv.Set(preview, "mazFilePath", maz);
+            CloseMessageBoxes(() => Priv.Call(preview, "btnPlay_Click", preview, EventArgs.Empty));
+            return preview;
+        }
+
+        // Closes (and records) every message box the action shows, so none blocks the test.
+        void CloseMessageBoxes(Action action)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add(Priv.Get<string>(f, "msgbox_text"));
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
+        static void Pump(Func<bool> until)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!until() && sw.ElapsedMilliseconds < 5000) { Application.DoEvents(); System.Threading.Thread.Sleep(5); }
+            Assert.True(until());
+        }
+
+        static Bitmap Picture(PlayMaz play) => (Bitmap)Priv.Get<PictureBox>(play, "pBoxPlay").Image;
+
+        static int Header(byte[] maz, int at, int n)
+        {
+            int v = 0;
+            for (int i = n - 1; i >= 0; i--) v = v << 8 | maz[at + i];
+            return v;
+        }
+
+        [Fact]
+        public void ImageMaz_HoldsPatternPixels_AndPlaysInPreview()
+        {
+            string png = Path.Combine(dir, "pat.png");
+            using (var img = new Mat(H, W, MatType.CV_8UC3))
+            {
+                for (int y = 0; y < H; y++)
+                    for (int x = 0; x < W; x++)
+                        img.Set(y, x, new Vec3b((byte)(y < 24 ? 0 : 255), (byte)(x * 4), (byte)(255 - x * 4)));
+                Cv2.ImWrite(png, img);
+            }
+            var ports = OpenForm1(png);
+            byte[] maz = MakeMaz(png);
+
+            int nop = 170;
+            Assert.Equal(0x1801A0, Header(maz, 0, 4));
+            Assert.Equal(1, Header(maz, 4, 4));
+            Assert.Equal(170 * 4, Header(maz, 8, 4));
+            Assert.Equal(new byte[] { 1, 0 }, maz.Skip(12).Take(2));
+            Assert.Equal(W, Header(maz, 14, 2));
+            Assert.Equal(H, Header(maz, 16, 2));
+            Assert.Equal(20 + nop * 4 * 3, maz.Length);
+            for (int p = 0; p < 2; p++)
+                for (int k = 0; k < 10; k++)
+                {
+                    int x = ports[p][k].X, y = ports[p][k].Y, i = 20 + (p * nop + k) * 3;
+                    Assert.Equal(new byte[] { (byte)(255 - x * 4), (byte)(x * 4), (byte)(y < 24 ? 0 : 255) }, maz.Skip(i).Take(3));
+                }
+            Assert.Equal(0, maz[20 + (nop + 10) * 3]); // padding after port 1's last number
+
+            var preview = Play(Path.Combine(dir, "pat_P4_N170.maz"));
+            Assert.Empty(messages.Skip(1));
+            var play = Priv.Get<PlayMaz>(preview, "play");
+            Assert.True(play.Visible);
+            Pump(() => Picture(play) != null);
+            Bitmap bmp = Picture(play);
+            for (int p = 0; p < 2; p++)
+                for (int k = 0; k < 10; k++)
+                {
+                    int i = 20 + (p * nop + k) * 3;
+                    Assert.Equal(Color.FromArgb(maz[i], maz[i + 1], maz[i + 2]).ToArgb(), bmp.GetPixel(ports[p][k].X, ports[p][k].Y).ToArgb());
+                }
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(5, 8).ToArgb());
+
+            // zoom: the cells grow to zoomPlay pixels
+            Priv.Call(preview, "btnScreenBig_Click", preview, EventArgs.Empty);
+            Pump(() => Picture(play).Width > 2 * W);
+            Assert.Equal(bmp.GetPixel(10, 32).ToArgb(), Picture(play).GetPixel(21, 65).ToArgb());
+        }
+
+        [Fact]
+        public void VideoMaz_HoldsEveryFrame_AndProgressBarSeeks()
+        {
+            string avi = Path.Combine(dir, "clip.avi");
+            var colours = new[] { new Scalar(0, 0, 255), new Scalar(0, 255, 0), new Scalar(255, 0, 0), new Scalar(255, 255, 255), new Scalar(0, 255, 255) };
+            using (var writer = new VideoWriter(avi, FourCC.MJPG, 10, new OpenCvSharp.Size(W, H)))
+            {
+                if (!writer.IsOpened()) return; // OpenCvSharp cannot write a video here
+                foreach (var c in colours)
+                    using (var m = new Mat(H, W, MatType.CV_8UC3, c)) writer.Write(m);
+            }
+            var ports = OpenForm1(avi);
+            byte[] maz = MakeMaz(avi);
+
+            int nop = 170, frame = nop * 4 * 3;
+            Assert.Equal(0x1801A0, Header(maz, 0, 4));
+            Assert.Equal(5, Header(maz, 4, 4));
+            Assert.Equal(new byte[] { 10, 1 }, maz.Skip(12).Take(2));
+            Assert.Equal(W, Header(maz, 14, 2));
+            Assert.Equal(20 + 5 * frame, maz.Length);
+            for (int f = 0; f < 5; f++)
+                for (int p = 0; p < 2; p++)
+                {
+                    int i = 20 + f * frame + (p * nop + 9) * 3;
+                    var c = colours[f];
+                    Assert.Equal(new[] { c.Val2, c.Val1, c.Val0 }, maz.Skip(i).Take(3).Select(b => b > 128 ? 255.0 : 0.0));
+                }
+
+            var preview = Play(Path.Combine(dir, "clip_P4_N170.maz"));
+            var play = Priv.Get<PlayMaz>(preview, "play");
+            Priv.Call(preview, "btnPause_Click", preview, EventArgs.Empty);
+
+            // a click at 3/5 of the bar (wired by Preview_Load) shows frame 3
+            var bar = Priv.Get<ProgressBar>(preview, "progressBar1");
+            Priv.Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, bar.ClientSize.Width * 3 / 5, 5, 0));
+            Assert.Equal(3, bar.Value);
+            Assert.Equal(maz.Skip(20 + 3 * frame).Take(frame).ToArray(), play.buffer);
+            Pump(() => !play.OneFrameStart);
+            int j = 20 + 3 * frame;
+            Assert.Equal(Color.FromArgb(maz[j], maz[j + 1], maz[j + 2]).ToArgb(), Picture(play).GetPixel(ports[0][0].X, ports[0][0].Y).ToArgb());
+        }
+
+        [Fact]
+        public void WrongStartCode_ShowsMessage_AndDoesNotPlay()
+        {
+            string png = Path.Combine(dir, "bg.png");
+            using (var img = new Mat(H, W, MatType.CV_8UC3, Scalar.All(0))) Cv2.ImWrite(png, img);
+            OpenForm1(png);
+            string bad = Path.Combine(dir, "bad.maz");
+            File.WriteAllBytes(bad, Enumerable.Range(1, 200).Select(b => (byte)b).ToArray());
+
+            var preview = Play(bad);
+            Assert.Equal(new[] { "정상적이지 않는 MAZ파일 인 것 같습니다." }, messages);
+            Assert.False(Priv.Get<bool>(preview, "timmerStart"));
+            Assert.False(Priv.Get<PlayMaz>(preview, "play").Visible);
+        }
+    }
+}
