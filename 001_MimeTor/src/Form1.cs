@@ -435,7 +435,7 @@ namespace MimeTor
             {
                 // Files are ordered by creation time, not write time, so a file that was only
                 // re-saved does not count as newest.
-                string[] files = Directory.GetFiles(folderPath, "*.pat")
+                string[] files = Directory.GetFiles(folderPath, "*.pat*")
                     .OrderByDescending(f => new FileInfo(f).CreationTime)
                     .ToArray();
                 if (files.Length != 0)
@@ -470,6 +470,7 @@ namespace MimeTor
                     // When the folder exists but holds no .pat file the port list is left as
                     // Form1_Load built it.
                     Console.WriteLine("해당 확장자를 가진 파일이 없습니다.");
+                    InitPortList();
                 }
             }
             else
