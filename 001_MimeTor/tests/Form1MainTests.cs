@@ -87,7 +87,7 @@ namespace MimeTor.Tests
                     Assert.Equal("6", Combo(g, "cboxMaxChannel").SelectedItem);
                     Assert.Equal(9, Combo(g, "cboxMaxNop").SelectedIndex);
                     // the background, and the picture 65 pixels below the client top as pBox_MouseMove counts
-                    Assert.Equal(new Size(1920, 1080), Priv.Get<PictureBox>(g, "pBox").Image.Size);
+                    Assert.Equal(new Size(1920, 1080), Priv.Get<Image>(g, "orgineImg").Size);
                     Control box = Priv.Get<PictureBox>(g, "pBox");
                     int top = 0;
                     for (Control c = box; c != g; c = c.Parent) top += c.Top;
