@@ -15,25 +15,25 @@ namespace MimeTor.Tests
         const int W = 64, H = 48;
         readonly string dir = Path.Combine(Path.GetTempPath(), "maztests");
         readonly List<string> messages = new List<string>();
-        Form1 form;
+        readonly Form1 form;
 
         public MazTests()
         {
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             Priv.InOutputFolder();
+            form = new Form1(); // Windows Forms first: its GTK 2 must load before OpenCV's GTK 3
         }
 
         public void Dispose()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
-            form?.Dispose();
+            form.Dispose();
         }
 
         // Form1 with the media as background (what opening a background does) and numbers on ports 0 and 1.
         List<List<Form1.Location>> OpenForm1(string media)
         {
-            form = new Form1();
             Priv.Call(form, "LoadFirstFrame", media);
             Priv.Call(form, "Form1_Load", form, EventArgs.Empty);
             var ports = Priv.Get<List<List<Form1.Location>>>(form, "listPortOrg");
@@ -146,9 +146,10 @@ namespace MimeTor.Tests
             Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(5, 8).ToArgb());
 
             // zoom: the cells grow to zoomPlay pixels
+            int cell = bmp.GetPixel(10, 32).ToArgb();
             Priv.Call(preview, "btnScreenBig_Click", preview, EventArgs.Empty);
             Pump(() => Picture(play).Width > 2 * W);
-            Assert.Equal(bmp.GetPixel(10, 32).ToArgb(), Picture(play).GetPixel(21, 65).ToArgb());
+            Assert.Equal(cell, Picture(play).GetPixel(21, 65).ToArgb());
         }
 
         [Fact]
