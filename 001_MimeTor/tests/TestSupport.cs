@@ -44,7 +44,7 @@ namespace MimeTor.Tests
         /// <summary>The program starts in its own folder (files it loads lie beside it).</summary>
         public static void InOutputFolder()
         {
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Priv).Assembly.Location));
         }
     }
 }
