@@ -1325,6 +1325,9 @@ namespace MimeTor
             this.Load += new System.EventHandler(this.Form1_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyUp);
+            // Mono hands the wheel to the focused control, whence it reaches the form, never pBox.
+            if (System.Type.GetType("Mono.Runtime") != null)
+                this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.pBox_MouseWheel);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.tableLayoutPanel1.ResumeLayout(false);
