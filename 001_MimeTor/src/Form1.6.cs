@@ -228,6 +228,8 @@ namespace MimeTor
             {
                 ReInitImage();
             }
+            // The area being selected follows the cursor.
+            if (isBlockMoveArea == 1) pBox.Invalidate();
         }
 
         private void TimerTimeMovie_Tick(object sender, EventArgs e)
