@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Loc = MimeTor.Form1.Location;
@@ -15,14 +14,7 @@ namespace MimeTor.Tests
 
         static Form1 NewForm(params (int port, int x, int y)[] points)
         {
-            Priv.InOutputFolder();
-            var f = new Form1();
-            Priv.Call(f, "Form1_Load", f, EventArgs.Empty);
-            // 4 empty ports of 170, whatever the last close saved
-            Combo(f, "cboxMaxNop").SelectedIndex = 169;
-            Combo(f, "cboxMaxChannel").SelectedIndex = 3;
-            Priv.Call(f, "channelChannelMake");
-            Priv.Call(f, "clearAllRegBuf");
+            var f = Form1MainTests.Start();
             var ports = Ports(f);
             foreach (var (port, x, y) in points) ports[port].Add(new Loc(x, y));
             Priv.Call(f, "InitUndoRedo");
@@ -47,9 +39,7 @@ namespace MimeTor.Tests
         static void LeftClick(Form1 f, int x, int y, int vk = 0)
         {
             At(f, x, y);
-            const BindingFlags A = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
-            object kb = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", A).GetValue(null);
-            var keys = (byte[])kb.GetType().GetField("key_state_table", A).GetValue(kb);
+            var keys = Priv.KeyState();
             keys[vk] = 0x80;
             try
             {

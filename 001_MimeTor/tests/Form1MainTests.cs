@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -17,7 +16,7 @@ namespace MimeTor.Tests
     public class Form1MainTests
     {
         // Form1 as the program starts it, then back to 4 empty ports whatever the last close saved.
-        static Form1 Start()
+        internal static Form1 Start()
         {
             Priv.InOutputFolder();
             var f = new Form1();
@@ -46,17 +45,9 @@ namespace MimeTor.Tests
         {
             Priv.Set(f, "listInX", x);
             Priv.Set(f, "listInY", y);
-            KeyState()[0x11] = (byte)(ctrl ? 0x80 : 0);
+            Priv.KeyState()[0x11] = (byte)(ctrl ? 0x80 : 0);
             try { Priv.Call(f, "pBox_MouseClick", f, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)); }
-            finally { KeyState()[0x11] = 0; }
-        }
-
-        // Mono's Control.ModifierKeys reads the key table of its X11 keyboard (0x11 = Ctrl).
-        static byte[] KeyState()
-        {
-            const BindingFlags A = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
-            object kb = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", A).GetValue(null);
-            return (byte[])kb.GetType().GetField("key_state_table", A).GetValue(kb);
+            finally { Priv.KeyState()[0x11] = 0; }
         }
 
         [Fact]

@@ -41,6 +41,14 @@ namespace MimeTor.Tests
             else type.GetProperty(name, All).SetValue(target, value);
         }
 
+        /// <summary>The key table that Mono's Control.ModifierKeys reads (0x11 Ctrl, 0x12 Alt; 0x80 = down).</summary>
+        public static byte[] KeyState()
+        {
+            const BindingFlags A = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
+            object kb = typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", A).GetValue(null);
+            return (byte[])kb.GetType().GetField("key_state_table", A).GetValue(kb);
+        }
+
         /// <summary>The program starts in its own folder (files it loads lie beside it).</summary>
         public static void InOutputFolder()
         {
