@@ -244,6 +244,9 @@ namespace MimeTor
                         btnRs232Connect.BackColor = Color.LightGreen;
 
                     comportOneTime = true;
+                    // Mono never raises DataReceived: hand each waiting line to the handler here.
+                    if (System.Type.GetType("Mono.Runtime") != null)
+                        while (serialPort1.BytesToRead > 0) MySerialReceived(this, null);
                 }
                 else
                 {
@@ -788,6 +791,7 @@ namespace MimeTor
         private void reNop()
         {
             tscboxNop.Items.Clear();
+            tsc2Nop.Items.Clear();
             int nopNum = 0;
             nopNum = nopNumCaculation();
 

@@ -24,6 +24,7 @@ namespace MimeTor.Tests
         readonly List<string> shown = new List<string>();
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
         readonly string pty;
+        int answered; // lines the stand-in has sent
         readonly Form1 form;
 
         public SerialTests()
@@ -31,7 +32,7 @@ namespace MimeTor.Tests
             Priv.InOutputFolder();
             device = Process.Start(new ProcessStartInfo("python3", "led_controller.py wave.maz rain.maz")
             { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            new Thread(() => { string l; while ((l = device.StandardOutput.ReadLine()) != null) log.Add(l); }) { IsBackground = true }.Start();
+            new Thread(() => { string l; while ((l = device.StandardOutput.ReadLine()) != null) { if (l.StartsWith("TX ")) Interlocked.Increment(ref answered); log.Add(l); } }) { IsBackground = true }.Start();
             Assert.True(log.TryTake(out pty, 5000));
             // Message boxes are modal under Mono: note their text and close them.
             closer.Tick += (s, e) =>
@@ -86,8 +87,14 @@ namespace MimeTor.Tests
             return l.Substring(3);
         }
 
-        /// <summary>What DataReceived would run for one reply line.</summary>
-        void Reply() => Priv.Call(form, "serialPort1_DataReceived", null, null);
+        /// <summary>Once the stand-in has sent its replies, the running program's clock tick reads them.</summary>
+        void Replies(int total)
+        {
+            for (int i = 0; i < 100 && Volatile.Read(ref answered) < total; i++) Thread.Sleep(50);
+            Assert.Equal(total, Volatile.Read(ref answered));
+            Thread.Sleep(200); // the pty hands written bytes on a moment later
+            Click("timer1sec_Tick");
+        }
 
         [Fact]
         public void Connect_OpensTypedPty_LinkColourFollowsPort()
@@ -111,7 +118,7 @@ namespace MimeTor.Tests
             Connect();
             Click("lboxUp_Click");
             Assert.Equal("$FILE:", Rx());
-            Reply();
+            Replies(1);
             Assert.Equal(new[] { "wave.maz", "rain.maz" }, Ctl<ListBox>("lboxLoadFile").Items.Cast<object>().Select(o => o.ToString()));
             Assert.Equal("2개 파일을 읽었습니다.", shown.Single());
         }
@@ -159,7 +166,7 @@ namespace MimeTor.Tests
             string pad = string.Concat(Enumerable.Repeat("990000000000", Ctl<int>("maxmunScheduleNum") - 2));
             Assert.Equal("$SCHEDULE:=50N08302205" + "430901719901" + "42<80010??04" + pad, Rx());
             Assert.Equal("$OK04", Ack);
-            Reply();
+            Replies(1);
             Assert.Equal("", Ack);
             Assert.Equal("전송 되었습니다.", shown.Single());
         }
@@ -215,15 +222,12 @@ namespace MimeTor.Tests
                 else Assert.Equal(expected, got);
             }
             Assert.Equal(ack, Ack);
-            // $OKnn of other commands leave the ack pending; its own code clears it.
-            string head = sent.Last().Split(':')[0];
-            foreach (string other in sent.Where(l => l != "$TIME:" && l.Split(':')[0] != head))
-            {
-                Reply();
-                Assert.Equal(ack, Ack);
-            }
-            Reply();
+            if (control == "cboxOutMode") // the row editor's point list is refilled, not appended to
+                Assert.Equal(Ctl<ToolStripComboBox>("tscboxNop").Items.Cast<object>(), Ctl<ToolStripComboBox>("tsc2Nop").Items.Cast<object>());
+            // Every reply is read; only the pending command's own $OKnn clears it.
+            Replies(sent.Count(l => l != "$TIME:"));
             Assert.Equal("", Ack);
+            Assert.Equal("전송 되었습니다.", shown.Single());
         }
 
         [Fact]
@@ -231,7 +235,7 @@ namespace MimeTor.Tests
         {
             Connect();
             device.StandardInput.WriteLine("$PLAY:0503wave.maz");
-            Reply();
+            Replies(1);
             Assert.Equal("스케줄 순차 3번 wave.maz", Ctl<Label>("labReadFileName").Text);
         }
 
