@@ -694,11 +694,13 @@ namespace MimeTor
             {
                 ShowMiniMapAtDefaultPosition();
                 e.Handled = true;
+                e.SuppressKeyPress = true;
             }
             else if (e.KeyCode == Keys.G)
             {
                 ShowMoveNumberDialog();
                 e.Handled = true;
+                e.SuppressKeyPress = true;
             }
 
 

@@ -35,6 +35,7 @@ namespace MimeTor
         /// </summary>
         private void pBox_MouseDown(object sender, MouseEventArgs e)
         {
+            cboxPocusAllOff(); // keys go to the picture, not to a combo box
             if (e.Button == MouseButtons.Middle)
             {
                 isMouseWheelButtonDown = true;

@@ -228,7 +228,7 @@ namespace MimeTor
             this.ㅎToolStripMenuItem,
             this.작업채널감소CToolStripMenuItem});
             this.컨트롤CToolStripMenuItem.Name = "컨트롤CToolStripMenuItem";
-            this.컨트롤CToolStripMenuItem.Text = "편집(&E)";
+            this.컨트롤CToolStripMenuItem.Text = "편집";
             // 
             // 표출ToolStripMenuItem
             // 
@@ -271,7 +271,7 @@ namespace MimeTor
             this.포트유니버스지우기ToolStripMenuItem,
             this.특정번호삭제ToolStripMenuItem});
             this.삭제ToolStripMenuItem.Name = "삭제ToolStripMenuItem";
-            this.삭제ToolStripMenuItem.Text = "삭제(&D)";
+            this.삭제ToolStripMenuItem.Text = "삭제";
             // 
             // 전체지우기ToolStripMenuItem
             // 
@@ -380,13 +380,13 @@ namespace MimeTor
             // 이동ToolStripMenuItem
             // 
             this.이동ToolStripMenuItem.Name = "이동ToolStripMenuItem";
-            this.이동ToolStripMenuItem.Text = "번호찾기(&G)";
+            this.이동ToolStripMenuItem.Text = "번호찾기(G)";
             this.이동ToolStripMenuItem.Click += new System.EventHandler(this.이동ToolStripMenuItem_Click);
             // 
             // 미니맵ToolStripMenuItem
             // 
             this.미니맵ToolStripMenuItem.Name = "미니맵ToolStripMenuItem";
-            this.미니맵ToolStripMenuItem.Text = "미니맵(&M)";
+            this.미니맵ToolStripMenuItem.Text = "미니맵(M)";
             this.미니맵ToolStripMenuItem.Click += new System.EventHandler(this.미니맵ToolStripMenuItem_Click);
             // 
             // 도구ToolStripMenuItem
@@ -1317,6 +1317,7 @@ namespace MimeTor
             this.ClientSize = new System.Drawing.Size(1920, 1080);
             this.Controls.Add(this.tableLayoutPanel1);
             this.Controls.Add(this.menuStrip1);
+            this.ActiveControl = this.panBox; // keys start at the picture, not in a combo box
             this.KeyPreview = true;
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "Form1";

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -89,6 +90,60 @@ namespace MimeTor.Tests
             {
                 File.Delete(saved);
                 if (!had) Directory.Delete(dir);
+            }
+        }
+
+        static bool ComboFocused(Control c) => c is ComboBox && c.Focused || c.Controls.Cast<Control>().Any(ComboFocused);
+        static Control FocusedIn(Control c) => c.Focused ? c : c.Controls.Cast<Control>().Select(FocusedIn).FirstOrDefault(x => x != null);
+
+        // A key pressed and released on the control, queued as Mono's X11 driver queues a real one.
+        static void PostKey(Control c, Keys k)
+        {
+            var ui = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+            var msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            foreach (int m in new[] { 0x100, 0x101 }) // WM_KEYDOWN, WM_KEYUP
+                ui.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null,
+                        new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null).Invoke(null, new object[] { c.Handle, Enum.ToObject(msg, m), (IntPtr)(int)k, IntPtr.Zero });
+        }
+
+        [Fact]
+        public void KeysAfterAPressOnThePictureMoveTheBlockAndLeaveTheLockedMaxPortBox()
+        {
+            Priv.InOutputFolder();
+            using (var f = new Form1())
+            {
+                f.Show();
+                Application.DoEvents();
+                Assert.False(ComboFocused(f)); // the window does not start in a combo box
+                var max = Combo(f, "cboxMaxChannel");
+                max.SelectedIndex = 3;
+                Combo(f, "cboxMaxNop").SelectedIndex = 169;
+                Priv.Call(f, "channelChannelMake");
+                Priv.Call(f, "clearAllRegBuf");
+                Click(f, 3, 3); Click(f, 5, 4);
+                max.Focus();
+                // Ctrl+press on the picture at (2,2), release at (6,6): the block is selected.
+                Priv.Set(f, "listInX", 2);
+                Priv.Set(f, "listInY", 2);
+                Priv.KeyState()[0x11] = 0x80;
+                try { Priv.Call(f, "pBox_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)); }
+                finally { Priv.KeyState()[0x11] = 0; }
+                Assert.False(ComboFocused(f));
+                Priv.Set(f, "listInX", 6);
+                Priv.Set(f, "listInY", 6);
+                Priv.Call(f, "pBox_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                // The keys go through the window's own key handling.
+                // The keys go to the focused control through the window's own key handling.
+                foreach (Keys k in new[] { Keys.Right, Keys.Down }) PostKey(FocusedIn(f), k);
+                Application.DoEvents();
+                Assert.Equal("4,4 6,5|||", Dump(f));
+                Assert.Equal("4", max.Text);
+                Priv.Call(f, "mazSave");
+                string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ez-sign3");
+                string saved = Directory.GetFiles(dir).OrderByDescending(File.GetLastWriteTime).First();
+                string text = File.ReadAllText(saved);
+                File.Delete(saved);
+                Assert.Contains("ChannelNum=4", text);
             }
         }
 

@@ -96,7 +96,9 @@ namespace MimeTor.Tests
                     Set(d, "nudNum", 2);
                     ((Button)d.AcceptButton).PerformClick();
                 });
-                Priv.Call(f, "이동ToolStripMenuItem_Click", f, EventArgs.Empty);
+                var g = new KeyEventArgs(Keys.G);
+                Priv.Call(f, "Form1_KeyDown", f, g);
+                Assert.True(g.SuppressKeyPress); // the G is not typed into a focused box
                 Assert.True(f.ShowMoveTarget);
                 Assert.Equal((1500, 900), (f.MoveTargetX, f.MoveTargetY));
                 Assert.True(InView(f, 1500, 900));
