@@ -60,6 +60,7 @@ namespace MimeTor
                     }
 
                     labLocClu.Text = "X:" + listInX.ToString() + " Y:" + listInY.ToString();
+                    mouseReadChannelNumber(); // the number under the cursor, for the label below
 
                     if (isNumberMove)
                     {

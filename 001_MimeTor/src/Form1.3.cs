@@ -536,6 +536,7 @@ namespace MimeTor
                 cboxMaxChannel.SelectedItem = channelNum.ToString();
                 channelChannelMake();
                 clearListWithoutRegBuf();
+                ReInitImage(); // show the loaded numbers now
             }
         }
 

@@ -255,6 +255,24 @@ namespace MimeTor.Tests
             }
         }
 
+        // Answers the next file dialog as a user does: the path typed into its name box, then its open button.
+        static void OpenInFileDialog(string path, Action action)
+        {
+            const BindingFlags A = BindingFlags.Instance | BindingFlags.NonPublic;
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(w => w.GetType().Name == "DialogForm");
+                if (d == null) return;
+                t.Stop();
+                object dialog = d.GetType().GetField("owner", A).GetValue(d);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", A).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", A).GetValue(dialog)).PerformClick();
+            };
+            t.Start();
+            try { action(); } finally { t.Dispose(); }
+        }
+
         [Fact]
         public void Pat3RoundTripsAndAForeignTypeIsRefused()
         {
@@ -267,6 +285,11 @@ namespace MimeTor.Tests
                 Priv.Call(f, "LoadDataFromFile", a);
                 Assert.Equal("1,2 3,4|", string.Join("|", ((List<List<Loc>>)a[1]).Select(p => string.Join(" ", p.Select(l => l.X + "," + l.Y)))));
                 Assert.Equal(new object[] { 1920, 1080, 2, 170, 2 }, a.Skip(2));
+
+                // 패턴열기 with the file chosen in its dialog: the numbers are there and drawn at once.
+                OpenInFileDialog(path, () => Priv.Call(f, "btnPatRead_Click", f, EventArgs.Empty));
+                Assert.Equal("1,2 3,4|", Dump(f));
+                Assert.Equal("전체번호:2", Priv.Get<Label>(f, "lbtTotalNmber").Text);
 
                 using (var s = File.Create(path)) new BinaryFormatter().Serialize(s, new ArrayList { new Loc(1, 2) });
                 Assert.Throws<SerializationException>(() => Priv.Call(f, "LoadDataFromFile", new object[] { path, null, 0, 0, 0, 0, 0 }));

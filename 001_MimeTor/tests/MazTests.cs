@@ -34,7 +34,9 @@ namespace MimeTor.Tests
         // Form1 with the media as background (what opening a background does) and numbers on ports 0 and 1.
         List<List<Form1.Location>> OpenForm1(string media)
         {
-            Priv.Call(form, "LoadFirstFrame", media);
+            CloseMessageBoxes(() => Priv.Call(form, "LoadFirstFrame", media));
+            Assert.Empty(messages);
+            Assert.Equal(new System.Drawing.Size(W, H), Priv.Get<Image>(form, "orgineImg").Size);
             Priv.Call(form, "Form1_Load", form, EventArgs.Empty);
             var ports = Priv.Get<List<List<Form1.Location>>>(form, "listPortOrg");
             for (int k = 0; k < 10; k++)
@@ -104,16 +106,17 @@ namespace MimeTor.Tests
         [Fact]
         public void ImageMaz_HoldsPatternPixels_AndPlaysInPreview()
         {
-            string png = Path.Combine(dir, "pat.png");
+            string jpg = Path.Combine(dir, "pat.jpg");
             using (var img = new Mat(H, W, MatType.CV_8UC3))
             {
                 for (int y = 0; y < H; y++)
                     for (int x = 0; x < W; x++)
                         img.Set(y, x, new Vec3b((byte)(y < 24 ? 0 : 255), (byte)(x * 4), (byte)(255 - x * 4)));
-                Cv2.ImWrite(png, img);
+                Cv2.ImWrite(jpg, img);
             }
-            var ports = OpenForm1(png);
-            byte[] maz = MakeMaz(png);
+            var ports = OpenForm1(jpg);
+            byte[] maz = MakeMaz(jpg);
+            Mat read = Cv2.ImRead(jpg); // the pixels as JPEG gives them back
 
             int nop = 170;
             Assert.Equal(0x1801A0, Header(maz, 0, 4));
@@ -127,7 +130,8 @@ namespace MimeTor.Tests
                 for (int k = 0; k < 10; k++)
                 {
                     int x = ports[p][k].X, y = ports[p][k].Y, i = 20 + (p * nop + k) * 3;
-                    Assert.Equal(new byte[] { (byte)(255 - x * 4), (byte)(x * 4), (byte)(y < 24 ? 0 : 255) }, maz.Skip(i).Take(3));
+                    Vec3b bgr = read.At<Vec3b>(y, x);
+                    Assert.Equal(new[] { bgr.Item2, bgr.Item1, bgr.Item0 }, maz.Skip(i).Take(3));
                 }
             Assert.Equal(0, maz[20 + (nop + 10) * 3]); // padding after port 1's last number
 
@@ -197,9 +201,9 @@ namespace MimeTor.Tests
         [Fact]
         public void WrongStartCode_ShowsMessage_AndDoesNotPlay()
         {
-            string png = Path.Combine(dir, "bg.png");
-            using (var img = new Mat(H, W, MatType.CV_8UC3, Scalar.All(0))) Cv2.ImWrite(png, img);
-            OpenForm1(png);
+            string jpg = Path.Combine(dir, "bg.jpg");
+            using (var img = new Mat(H, W, MatType.CV_8UC3, Scalar.All(0))) Cv2.ImWrite(jpg, img);
+            OpenForm1(jpg);
             string bad = Path.Combine(dir, "bad.maz");
             File.WriteAllBytes(bad, Enumerable.Range(1, 200).Select(b => (byte)b).ToArray());
 

@@ -43,13 +43,21 @@ namespace MimeTor.Tests
                 Priv.Set(f, "zoomCnt", zoomCnt);
                 Priv.Call(f, "ReInitImage");
                 f.MoveViewTo(cx, cy);
+                foreach (var port in Ports(f)) port.Clear();
+                Ports(f)[1].AddRange(new[] { new Loc(px - 1, py), new Loc(px, py) });
                 var pBox = Get<PictureBox>(f, "pBox");
+                var label = Get<Label>(f, "mousePositionLabel");
                 int z = Zoom(f);
                 // A screen point inside the cell, off its centre.
                 Cursor.Position = pBox.PointToScreen(new Point((px - f.StartCutZoomX) * z + z / 3, (py - f.StartCutZoomY) * z + z - 1));
                 Application.DoEvents();
                 Priv.Call(f, "pBox_MouseMove", f, null);
                 Assert.Equal((px, py), (Get<int>(f, "listInX"), Get<int>(f, "listInY")));
+                Assert.EndsWith(" 검출: 포트 2 (1.2), 번호 2", label.Text); // the number under the cursor
+                Cursor.Position = pBox.PointToScreen(new Point((px + 1 - f.StartCutZoomX) * z + z / 3, (py - f.StartCutZoomY) * z + z - 1));
+                Application.DoEvents();
+                Priv.Call(f, "pBox_MouseMove", f, null);
+                Assert.DoesNotContain("검출", label.Text); // an empty pixel
             }
         }
 
