@@ -16,12 +16,13 @@ namespace MimeTor.Tests
     /// <summary>The main window's jobs: start and restore, placing, deleting, undo, ports, overlap, files.</summary>
     public class Form1MainTests
     {
-        // Form1 as the program starts it, then back to 4 empty ports whatever the last close saved.
-        internal static Form1 Start()
+        // Form1 as the program starts it (shown, or only loaded), then back to 4 empty ports whatever the last close saved.
+        internal static Form1 Start(bool shown = false)
         {
             Priv.InOutputFolder();
             var f = new Form1();
-            Priv.Call(f, "Form1_Load", f, EventArgs.Empty);
+            if (shown) { f.Show(); Application.DoEvents(); }
+            else Priv.Call(f, "Form1_Load", f, EventArgs.Empty);
             Combo(f, "cboxMaxNop").SelectedIndex = 169;
             Combo(f, "cboxMaxChannel").SelectedIndex = 3;
             Priv.Call(f, "channelChannelMake");
@@ -109,17 +110,10 @@ namespace MimeTor.Tests
         [Fact]
         public void KeysAfterAPressOnThePictureMoveTheBlockAndLeaveTheLockedMaxPortBox()
         {
-            Priv.InOutputFolder();
-            using (var f = new Form1())
+            using (var f = Start(shown: true))
             {
-                f.Show();
-                Application.DoEvents();
                 Assert.False(ComboFocused(f)); // the window does not start in a combo box
                 var max = Combo(f, "cboxMaxChannel");
-                max.SelectedIndex = 3;
-                Combo(f, "cboxMaxNop").SelectedIndex = 169;
-                Priv.Call(f, "channelChannelMake");
-                Priv.Call(f, "clearAllRegBuf");
                 Click(f, 3, 3); Click(f, 5, 4);
                 max.Focus();
                 // Ctrl+press on the picture at (2,2), release at (6,6): the block is selected.
