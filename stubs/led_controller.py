@@ -5,7 +5,8 @@ Usage: python3 led_controller.py [file names...]
 Prints the pty path to type into the port box, then logs every line it gets
 ("RX ...") and what it answers ("TX ..."): $OKnn for each command that waits
 for one, "$FILE:NN,names" for $FILE: built from the names given here, nothing
-for $ST: and $TIME:. Lines typed on stdin (e.g. $PLAY:0503name) go out as is.
+for $ST: and $TIME:. What is typed on stdin (e.g. $PLAY:0503name) goes out as is,
+a line without its newline too.
 """
 import os
 import pty
@@ -42,13 +43,12 @@ def main():
     while True:
         for src in select.select(inputs, [], [])[0]:
             if src is sys.stdin:
-                line = sys.stdin.readline()
-                if not line:
+                data = os.read(sys.stdin.fileno(), 4096)
+                if not data:
                     inputs.remove(sys.stdin)
                     continue
-                line = line.rstrip("\r\n")
-                os.write(master, (line + "\n").encode("latin-1"))
-                print("TX " + line, flush=True)
+                os.write(master, data)
+                print("TX " + data.decode("latin-1").rstrip("\r\n"), flush=True)
                 continue
             buf += os.read(master, 4096)
             while b"\n" in buf:

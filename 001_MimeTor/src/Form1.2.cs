@@ -1004,10 +1004,11 @@ namespace MimeTor
             redoStack.Push(undoStack.Pop());
             listPortOrg = CloneList(undoStack.Peek());
 
-            // 채널 수 연동
-            if (Convert.ToInt32(cboxMaxChannel.SelectedItem) < listPortOrg.Count)
+            // 채널 수 연동 (both ways, so no combo offers a port that is gone)
+            if (Convert.ToInt32(cboxMaxChannel.SelectedItem) != listPortOrg.Count)
             {
                 cboxMaxChannel.SelectedItem = listPortOrg.Count.ToString();
+                channelChannelMake();
             }
 
             // NOP 연동
@@ -1028,10 +1029,11 @@ namespace MimeTor
             undoStack.Push(CloneList(state)); // 다시 언두 스택으로 되돌림
             listPortOrg = CloneList(state);
 
-            // 채널 수 연동
-            if (Convert.ToInt32(cboxMaxChannel.SelectedItem) < listPortOrg.Count)
+            // 채널 수 연동 (both ways, so no combo offers a port that is gone)
+            if (Convert.ToInt32(cboxMaxChannel.SelectedItem) != listPortOrg.Count)
             {
                 cboxMaxChannel.SelectedItem = listPortOrg.Count.ToString();
+                channelChannelMake();
             }
 
             // NOP 연동

@@ -522,10 +522,21 @@ namespace MimeTor
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 var filePath = openFileDialog.FileName;
-                // listPortOrg is then replaced entirely by the out parameter. If the file is
-                // missing, it becomes an empty list.
+                // listPortOrg is then replaced entirely by the loaded list. If the file is
+                // missing, it becomes an empty list; a file that does not load leaves it as it was.
+                List<List<Location>> data;
+                int width, height, channelNum, onePortMaxNum, totalNum;
+                try
+                {
+                    LoadDataFromFile(filePath, out data, out width, out height, out channelNum, out onePortMaxNum, out totalNum);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("정상적이지 않는 파일 입니다 " + ex.Message);
+                    return;
+                }
                 listPortOrg.Clear();
-                LoadDataFromFile(filePath, out listPortOrg, out int width, out int height, out int channelNum, out int onePortMaxNum, out int totalNum);
+                listPortOrg = data;
                 Console.WriteLine("W:" + width.ToString() + " H:" + height.ToString() + " C:" + channelNum.ToString() + " MN:" + onePortMaxNum.ToString() + " T:" + totalNum.ToString());
                 // onePortMaxNum stays 0 if the file has no OnePortMaxNum line, which gives
                 // SelectedIndex = -1 (no selection).
@@ -599,7 +610,7 @@ namespace MimeTor
         }
 
         // 패턴 파일에 들어 있는 형식만 허용
-        private sealed class PatternFileBinder : SerializationBinder
+        internal sealed class PatternFileBinder : SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
@@ -675,9 +686,10 @@ namespace MimeTor
                 SendData4Byte(ref inbytedataBuf, ref cnt, loc.Number);
             }
 
-            // IOException is retried every second with no retry limit, for example while another
-            // program holds the file open. Any other exception shows a message and stops.
+            // IOException is retried every second, for example while another program holds the
+            // file open; the third one, like any other exception, shows a message and stops.
             bool fileCreated = false;
+            int ioTries = 0;
             while (!fileCreated)
             {
                 try
@@ -687,6 +699,11 @@ namespace MimeTor
                         fileStream.Write(inbytedataBuf, 0, inbytedataBuf.Length);
                     }
                     fileCreated = true;
+                }
+                catch (IOException ex) when (++ioTries >= 3)
+                {
+                    MessageBox.Show("예외가 발생했습니다. 에러 메시지: " + ex.Message, "에러");
+                    break;
                 }
                 catch (IOException)
                 {
@@ -861,8 +878,8 @@ namespace MimeTor
             if (extension == ".mp4" || extension == ".avi" || extension == ".mov" || extension == ".mkv")
             {
                 using (VideoCapture capture = new VideoCapture(filePath))
+                using (OpenCvSharp.Mat frame = new OpenCvSharp.Mat())
                 {
-                    OpenCvSharp.Mat frame = new OpenCvSharp.Mat();
                     capture.Read(frame);
 
                     if (frame.Empty()) return; // 이미지 로드 실패시
@@ -957,7 +974,7 @@ namespace MimeTor
 
         private void fileNew_DataSent(object sender, fileNewSize.DataSentEventArgs e)
         {
-            orgineImg = e.ImageData;
+            if (orgineImg != null) orgineImg.Dispose(); orgineImg = e.ImageData;
 
             var AppVer = Assembly.GetEntryAssembly().GetName().Version;
             this.Text = $"{"DrasaNex EZ-Sign3"} Ver.{AppVer.Major}.{AppVer.Minor} / Build Time ({GetBuildDataTime(AppVer)})" + " " + "편집파일" + " (" + orgineImg.Width.ToString() + " x " + orgineImg.Height.ToString() + ")";

@@ -463,6 +463,7 @@ namespace MimeTor
                     catch
                     {
                         cboxMaxNop.SelectedIndex = 169;
+                        InitPortList(); // the failed load left no ports
                     }
                 }
                 else
@@ -640,10 +641,11 @@ namespace MimeTor
             TypeConverter fc = TypeDescriptor.GetConverter(typeof(Font));
             while ((a = sr.ReadLine()) != null)
             {
-                System.Windows.MessageBox.Show("File이 없거나 정상적이지 않는 파일 입니다.", "DrasaNex Player");
                 lineCnt++;
             }
             sr.Close();
+            if (lineCnt == 0)
+                System.Windows.MessageBox.Show("File이 없거나 정상적이지 않는 파일 입니다.", "DrasaNex Player");
         }
 
         string[] stringToArry(string readConfig)

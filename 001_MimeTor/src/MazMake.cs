@@ -81,17 +81,17 @@ namespace MimeTor
         {
             // Callers fill the list before calling this, so index 0 exists.
             string firstFile = lbtMovieList.Items[0].ToString();
-            string extension = Path.GetExtension(firstFile);
+            string extension = Path.GetExtension(firstFile).ToLowerInvariant();
 
-            // The extension comparison is case-sensitive, so ".MP4" falls into the unsupported
-            // branch. The same rule applies in btmMakeMaz_Click.
+            // The extension is compared in lower case, so ".MP4" is a video too. The same rule
+            // applies in btmMakeMaz_Click.
             if (extension == ".mp4" || extension == ".avi" || extension == ".mov"
                     || extension == ".mkv")
             {
 
                 using (var capture = new VideoCapture(firstFile))
+                using (Mat frame = new Mat())
                     {
-                        Mat frame = new Mat();
                         capture.Read(frame);
 
                         // An unreadable first frame leaves the previous preview unchanged.
@@ -170,7 +170,7 @@ namespace MimeTor
                 lbtMovieList.SelectedIndex = i;
 
                 string filePath = lbtMovieList.Items[i].ToString();
-                string extension = Path.GetExtension(filePath);
+                string extension = Path.GetExtension(filePath).ToLowerInvariant();
 
                 if (extension == ".mp4" || extension == ".avi" || extension == ".mov"
                     || extension == ".mkv")
@@ -221,14 +221,17 @@ namespace MimeTor
                     using (Mat frame = new Mat())
                     {
                         capture.Read(frame);
-                        if (frame.Empty())
+                        // A container can under-report its frame count: the buffer holds frame_count frames.
+                        if (frame.Empty() || frmCnt >= frame_count)
                         {
                             break;
                         }
 
                         Bitmap img1 = BitmapConverter.ToBitmap(frame);
                         Bitmap img = (Bitmap)ResizeImage(img1, _Mazwidth, _Mazheight);
+                        Image shown = pBoxMaz.Image;
                         pBoxMaz.Image = img;
+                        shown?.Dispose(); // the previous frame's bitmap
                         img1.Dispose();
                         for (int j = 0; j < listPortOrgMAZ.Count; j++)
                         {
@@ -270,12 +273,6 @@ namespace MimeTor
                         // progressbar 값 갱신하기
                         if (progressBar1.Value < progressBar1.Maximum)
                         { this.progressBar1.Value = frmCnt; }
-                        // The last frame's bitmap is kept because it stays in pBoxMaz as the
-                        // preview. Earlier ones are disposed once the next frame replaces them.
-                        if (frame_count > frmCnt) 
-                        {
-                            img.Dispose();
-                        }
                     }
                     
                 }
@@ -370,6 +367,7 @@ namespace MimeTor
             // same folder. FileMode.Create overwrites an existing file.
             strTemp = strTemp + "_P" + channl_num.ToString() + "_N" + MazNOP.ToString() + ".maz";
             fileOperationSuccessful = false;
+            int ioTries = 0;
             do
             {
                 try
@@ -379,6 +377,12 @@ namespace MimeTor
                         file.Write(send_Data, 0, send_Data.Length);
                     }
                     fileOperationSuccessful = true;
+                }
+                catch (System.IO.IOException e) when (++ioTries >= 3)
+                {
+                    // 세 번째 실패: 중단
+                    MessageBox.Show("예외가 발생했습니다. 에러 메시지: " + e.Message, "에러");
+                    break;
                 }
                 catch (System.IO.IOException)
                 {
@@ -390,7 +394,7 @@ namespace MimeTor
                 {
                     // 일반적인 예외 처리 코드
                     Console.WriteLine("예외가 발생했습니다. 에러 메시지: " + e.Message);
-                    MessageBox.Show("에러", "예외가 발생했습니다. 에러 메시지: " + e.Message);
+                    MessageBox.Show("예외가 발생했습니다. 에러 메시지: " + e.Message, "에러");
                     break; // 작업을 중단하려면 break를 사용합니다.
                 }
             }
@@ -453,8 +457,17 @@ namespace MimeTor
                 List<List<Form1.Location>> data;
                 int width, height, channelNum, onePortMaxNum, totalNum;
 
-                LoadDataFromFile(filePath, out data, out width, out height, out channelNum,
-                    out onePortMaxNum, out totalNum);
+                try
+                {
+                    LoadDataFromFile(filePath, out data, out width, out height, out channelNum,
+                        out onePortMaxNum, out totalNum);
+                }
+                catch (Exception ex) // not a pattern file: the current pattern stays
+                {
+                    MessageBox.Show("정상적이지 않는 파일 입니다 ");
+                    System.Console.WriteLine("예외가 발생했습니다: " + ex.Message);
+                    return;
+                }
 
                 // The pattern and its size fields are replaced together, so the header and the
                 // positions describe the same layout.

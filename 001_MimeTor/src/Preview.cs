@@ -148,7 +148,8 @@ namespace MimeTor
         private void fileHeaderRead(string mazFilePath)
         {
 
-            // 파일 스트림 열기
+            // 파일 스트림 열기 (the previous file is closed first)
+            fs?.Close();
             fs = new FileStream(mazFilePath, FileMode.Open, FileAccess.Read);
             BinaryReader br = new BinaryReader(fs);
 
@@ -240,7 +241,17 @@ namespace MimeTor
                 string filePath = openFileDialog.FileName;
                 labPatDisp.Text = filePath;
                 // 파일 로드
-                LoadDataFromFile(filePath, out List<List<Form1.Location>> data, out int width, out int height, out int channelNum, out int onePortMaxNum, out int totalNum);
+                List<List<Form1.Location>> data;
+                int width, height, channelNum, onePortMaxNum, totalNum;
+                try
+                {
+                    LoadDataFromFile(filePath, out data, out width, out height, out channelNum, out onePortMaxNum, out totalNum);
+                }
+                catch (Exception ex) // not a pattern file: the current pattern stays
+                {
+                    MessageBox.Show("정상적이지 않는 파일 입니다 " + ex.Message);
+                    return;
+                }
                 ListPortOrg = data;
                 _Patwidth = width;
                 _Patheight = height;
@@ -299,6 +310,7 @@ namespace MimeTor
                 using (var fileStream = new FileStream(filePath, FileMode.Open))
                 {
                     var formatter = new BinaryFormatter();
+                    formatter.Binder = new Form1.PatternFileBinder(); // only the pattern's own types
                     data = (List<List<Form1.Location>>)formatter.Deserialize(fileStream);
                     //  255 더미 처리
                     byte[] dummyBuffer = new byte[2];
@@ -347,6 +359,7 @@ namespace MimeTor
             using (var fileStream = new FileStream(filePath, FileMode.Open))
             {
                 var formatter = new BinaryFormatter();
+                formatter.Binder = new Form1.PatternFileBinder();
                 return (List<List<Form1.Location>>)formatter.Deserialize(fileStream);
             }
         }
@@ -358,6 +371,7 @@ namespace MimeTor
         private void Preview_FormClosing(object sender, FormClosingEventArgs e)
         {
             timmerStart = false;
+            TimerFrameForSec.Dispose(); // the form is gone: its frame timer goes too
             if (fs != null)
             {
                 fs.Close();
@@ -395,7 +409,7 @@ namespace MimeTor
             fileHeaderRead(mazFilePath);
             if (buffer.Length == MAZ_HEADER_SIZE) return; // start code refused: buffer is still the header
 
-            if (_Patwidth > mazWidth && _Patheight > mazHeight && _PatNOP > mazOenFrameNum)
+            if (_Patwidth > mazWidth || _Patheight > mazHeight || _PatNOP > mazOenFrameNum)
             {
                 MessageBox.Show("화면이 크거나 포트의 번호개수가 많습니다.");
                 return;
@@ -502,7 +516,7 @@ namespace MimeTor
             lbtZoom.Text = "(" + zoomPlay.ToString() + "배)";
 
 
-            play.Size = new Size((mazWidth + MAZ_HEADER_SIZE) * zoomPlay, mazHeight * zoomPlay + windowsTatleBarSize);
+            play.Size = new Size(mazWidth * zoomPlay, mazHeight * zoomPlay + windowsTatleBarSize);
 
             play.zoomPlay = zoomPlay;
             Console.WriteLine(windowsTatleBarSize);

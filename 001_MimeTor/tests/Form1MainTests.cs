@@ -211,6 +211,13 @@ namespace MimeTor.Tests
                 Assert.Equal(5, port.SelectedIndex);
                 Key(f, Keys.C);
                 Assert.Equal(4, port.SelectedIndex);
+                // undoing the change takes both boxes back to 4 ports; a click then lands on port 1
+                Key(f, Keys.Control | Keys.Z);
+                Assert.Equal(4, Ports(f).Count);
+                Assert.Equal("4", max.SelectedItem);
+                Assert.Equal(4, port.Items.Count);
+                Click(f, 1, 1);
+                Assert.Equal("1,1|||", Dump(f));
             }
         }
 
@@ -250,15 +257,22 @@ namespace MimeTor.Tests
         }
 
         // Answers the next file dialog as a user does: the path typed into its name box, then its open button.
-        static void OpenInFileDialog(string path, Action action)
+        // The message boxes that follow are closed, their texts added to shown.
+        internal static void OpenInFileDialog(string path, Action action, List<string> shown = null)
         {
             const BindingFlags A = BindingFlags.Instance | BindingFlags.NonPublic;
             var t = new Timer { Interval = 100 };
+            bool answered = false;
             t.Tick += (s, e) =>
             {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(w => w.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown?.Add(Priv.Get<string>(m, "msgbox_text"));
+                    m.Close();
+                }
                 Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(w => w.GetType().Name == "DialogForm");
-                if (d == null) return;
-                t.Stop();
+                if (d == null || answered) return;
+                answered = true;
                 object dialog = d.GetType().GetField("owner", A).GetValue(d);
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", A).GetValue(dialog)).Text = path;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", A).GetValue(dialog)).PerformClick();
@@ -287,6 +301,11 @@ namespace MimeTor.Tests
 
                 using (var s = File.Create(path)) new BinaryFormatter().Serialize(s, new ArrayList { new Loc(1, 2) });
                 Assert.Throws<SerializationException>(() => Priv.Call(f, "LoadDataFromFile", new object[] { path, null, 0, 0, 0, 0, 0 }));
+                // 패턴열기 on it: a message, and the numbers stay
+                var shown = new List<string>();
+                OpenInFileDialog(path, () => Priv.Call(f, "btnPatRead_Click", f, EventArgs.Empty), shown);
+                Assert.StartsWith("정상적이지 않는 파일 입니다", shown.Single());
+                Assert.Equal("1,2 3,4|", Dump(f));
             }
             File.Delete(path);
         }

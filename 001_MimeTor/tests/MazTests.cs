@@ -48,13 +48,18 @@ namespace MimeTor.Tests
         }
 
         // Form1's MAZ button, then the maker with the media in its list and its make button.
-        byte[] MakeMaz(string media)
+        void MakeMazMessages(string media)
         {
             Priv.Call(form, "btnMazSave_Click", form, EventArgs.Empty);
             var maker = Priv.Get<MazMake>(form, "mazMake");
             Priv.Get<List<string>>(maker, "selectedFiles").Add(media);
             Priv.Call(maker, "UpdateFileList");
             CloseMessageBoxes(() => Priv.Call(maker, "btmMakeMaz_Click", maker, EventArgs.Empty));
+        }
+
+        byte[] MakeMaz(string media)
+        {
+            MakeMazMessages(media);
             Assert.Equal(new[] { "완료되었습니다" }, messages);
             int nop = Priv.Get<ComboBox>(form, "cboxMaxNop").SelectedIndex + 1;
             int ch = Convert.ToInt32(Priv.Get<ComboBox>(form, "cboxMaxChannel").SelectedItem);
@@ -106,7 +111,7 @@ namespace MimeTor.Tests
         [Fact]
         public void ImageMaz_HoldsPatternPixels_AndPlaysInPreview()
         {
-            string jpg = Path.Combine(dir, "pat.jpg");
+            string jpg = Path.Combine(dir, "pat.JPG"); // the extension in any case
             using (var img = new Mat(H, W, MatType.CV_8UC3))
             {
                 for (int y = 0; y < H; y++)
@@ -152,7 +157,7 @@ namespace MimeTor.Tests
             // zoom: the cells grow to zoomPlay pixels
             int cell = bmp.GetPixel(10, 32).ToArgb();
             Priv.Call(preview, "btnScreenBig_Click", preview, EventArgs.Empty);
-            Pump(() => Picture(play).Width > 2 * W);
+            Pump(() => Picture(play).Width >= 2 * W);
             Assert.Equal(cell, Picture(play).GetPixel(21, 65).ToArgb());
         }
 
@@ -196,6 +201,83 @@ namespace MimeTor.Tests
             Pump(() => !play.OneFrameStart);
             int j = 20 + 3 * frame;
             Assert.Equal(Color.FromArgb(maz[j], maz[j + 1], maz[j + 2]).ToArgb(), Picture(play).GetPixel(ports[0][0].X, ports[0][0].Y).ToArgb());
+
+            // paused, stopped, then played: a new window plays from the start
+            Priv.Call(preview, "btnStop_Click", preview, EventArgs.Empty);
+            Priv.Call(preview, "btnPlay_Click", preview, EventArgs.Empty);
+            play = Priv.Get<PlayMaz>(preview, "play");
+            Assert.False(play.IsDisposed);
+            Assert.True(play.Visible);
+            Assert.True(Priv.Get<bool>(preview, "timmerStart"));
+        }
+
+        [Fact]
+        public void VideoWhoseContainerMiscountsItsFrames()
+        {
+            string avi = Path.Combine(dir, "count.avi");
+            using (var writer = new VideoWriter(avi, FourCC.MJPG, 10, new OpenCvSharp.Size(W, H)))
+            {
+                if (!writer.IsOpened()) return; // OpenCvSharp cannot write a video here
+                for (int i = 0; i < 5; i++)
+                    using (var m = new Mat(H, W, MatType.CV_8UC3, Scalar.All(i * 50))) writer.Write(m);
+            }
+            OpenForm1(avi);
+            byte[] b = File.ReadAllBytes(avi);
+            int strh = System.Text.Encoding.ASCII.GetString(b).IndexOf("strh");
+            int frame = 170 * 4 * 3;
+            foreach (int told in new[] { 3, 8 }) // the 5 frames told as 3, then as 8
+            {
+                BitConverter.GetBytes(told).CopyTo(b, 48); // avih total frames
+                BitConverter.GetBytes(told).CopyTo(b, strh + 40); // strh length
+                string media = Path.Combine(dir, "count" + told + ".avi");
+                File.WriteAllBytes(media, b);
+                messages.Clear();
+                byte[] maz = MakeMaz(media);
+                Assert.Equal(told, Header(maz, 4, 4));
+                Assert.Equal(20 + told * frame, maz.Length);
+                // the last frame read stays drawable in the maker
+                Assert.Equal(W, Priv.Get<PictureBox>(Priv.Get<MazMake>(form, "mazMake"), "pBoxMaz").Image.Width);
+            }
+        }
+
+        [Fact]
+        public void ForeignPattern_RefusedByMakerAndPreview_TheirPatternsStay()
+        {
+            string jpg = Path.Combine(dir, "bg.jpg");
+            using (var img = new Mat(H, W, MatType.CV_8UC3, Scalar.All(0))) Cv2.ImWrite(jpg, img);
+            var ports = OpenForm1(jpg);
+            string pat = Path.Combine(dir, "foreign.pat3");
+            using (var s = File.Create(pat)) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(s, new System.Collections.ArrayList { new Form1.Location(1, 2) });
+
+            Priv.Call(form, "btnMazSave_Click", form, EventArgs.Empty);
+            var maker = Priv.Get<MazMake>(form, "mazMake");
+            Form1MainTests.OpenInFileDialog(pat, () => Priv.Call(maker, "btnPatload_Click", maker, EventArgs.Empty), messages);
+            Assert.Same(ports, Priv.Get<List<List<Form1.Location>>>(maker, "listPortOrgMAZ"));
+
+            Priv.Call(form, "btnPreView_Click", form, EventArgs.Empty);
+            var preview = Priv.Get<Preview>(form, "preview");
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Priv.Call(preview, "LoadDataFromFile", new object[] { pat, null, 0, 0, 0, 0, 0 }));
+            Form1MainTests.OpenInFileDialog(pat, () => Priv.Call(preview, "btnPatLoad_Click", preview, EventArgs.Empty), messages);
+            Assert.Same(ports, preview.ListPortOrg);
+            Assert.Equal(2, messages.Count(m => m.StartsWith("정상적이지 않는 파일 입니다")));
+        }
+
+        [Fact]
+        public void SaveOnAFullDisk_StopsWithAMessage()
+        {
+            string jpg = Path.Combine(dir, "full.jpg");
+            using (var img = new Mat(H, W, MatType.CV_8UC3, Scalar.All(0))) Cv2.ImWrite(jpg, img);
+            OpenForm1(jpg);
+            string dvi = Path.Combine(dir, "full.dvi"), maz = Path.Combine(dir, "full_P4_N170.maz");
+            foreach (string link in new[] { dvi, maz }) Process.Start("ln", "-s /dev/full " + link).WaitForExit();
+
+            Priv.Call(form, "mouseReadChannelNumber"); // counts the points, as 저장 does first
+            CloseMessageBoxes(() => Priv.Call(form, "listPortOrgDviConv", dvi));
+            Assert.StartsWith("예외가 발생했습니다. 에러 메시지: ", messages.Single());
+            messages.Clear();
+            MakeMazMessages(jpg);
+            Assert.Equal(2, messages.Count);
+            Assert.StartsWith("예외가 발생했습니다. 에러 메시지: ", messages[0]);
         }
 
         [Fact]

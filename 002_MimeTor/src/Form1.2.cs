@@ -521,7 +521,8 @@ namespace MimeTor
             // ":" and " " become "_", so "43: name" opens the file "43__name.avi".
             name = name.Replace(":", "_");
             name = name.Replace(" ", "_");
-            movie_num = Convert.ToInt32(name.Substring(0, 2));
+            // A name that does not start with the two-digit pattern number has no video.
+            if (name.Length < 2 || !int.TryParse(name.Substring(0, 2), out movie_num)) return;
             // The video is reopened only when the two-digit pattern number changes, so hovering
             // again over the same pattern does not restart it.
             if (prev_movie_num != movie_num)

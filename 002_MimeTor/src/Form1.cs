@@ -232,7 +232,7 @@ namespace MimeTor
 
         private void timer1sec_Tick(object sender, EventArgs e)
         {
-            labCurrentTime.Text = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            labCurrentTime.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
             if (serialPort1 != null)
             {
@@ -368,6 +368,7 @@ namespace MimeTor
                     serialPort1.DataBits = 8;
                     serialPort1.StopBits = StopBits.One;
                     serialPort1.Parity = Parity.None;
+                    serialPort1.ReadTimeout = 500; // a line still on its way does not hold the form
                     serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
                     serialPort1.Open();
                     cboxComPort.Enabled = false;
@@ -402,7 +403,10 @@ namespace MimeTor
         private void MySerialReceived(object s, EventArgs e)
         {
             //시리얼 포트 데이터 읽기
-            string str = serialPort1.ReadLine();
+            string str;
+            try { str = serialPort1.ReadLine(); }
+            catch (TimeoutException) { return; } // no newline yet
+
             int l;
             //PC 프로그램으로 데이터를 받아옴.
             l = str.LastIndexOf("$OK");
@@ -412,10 +416,10 @@ namespace MimeTor
                 {
                     string stringguide = str.Substring(l+3, 2);
                     // The two-digit code after "$OK" is compared with the code of the command
-                    // still waiting for an ack. When nothing is pending, ackCheckCompare is empty
-                    // and Substring throws. The empty catch below then drops the reply without a
-                    // message.
-                    string stringguideCompare = ackCheckCompare.Substring(l + 3, 2);
+                    // still waiting for an ack ("$OKnn"). When nothing is pending, ackCheckCompare
+                    // is empty and Substring throws. The empty catch below then drops the reply
+                    // without a message.
+                    string stringguideCompare = ackCheckCompare.Substring(3, 2);
                     if (stringguide == stringguideCompare)
                     {
                         System.Windows.MessageBox.Show("전송 되었습니다.", "DrasaNex Schedule");
@@ -509,9 +513,7 @@ namespace MimeTor
                                 strRcvNum = "";
                             }
 
-                            // Substring(0, 7) throws when fewer than seven characters follow the
-                            // header, so short names leave the label unchanged.
-                            if (strPlayData.Substring(0, 7) == "No data")
+                            if (strPlayData.StartsWith("No data"))
                             {
                                 labReadFileName.Text = strRcvMode + strRcvNum + " 영상이 없습니다.";
                             }
@@ -972,6 +974,7 @@ namespace MimeTor
 
         private void rbtModeNormal_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbtModeNormal.Checked) return; // the other button sends the new mode
 
             string strCommand = "$MODE:0";
             if (startMassageErrorProhibit == false)
@@ -988,6 +991,7 @@ namespace MimeTor
 
         private void rbtModeSensor_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbtModeSensor.Checked) return; // the other button sends the new mode
 
             string strCommand = "$MODE:1";
             if (startMassageErrorProhibit == false)

@@ -216,9 +216,12 @@ namespace MimeTor.Tests
                     for (int i = 0; i < 5; i++)
                         using (var m = new OpenCvSharp.Mat(24, 32, OpenCvSharp.MatType.CV_8UC3, OpenCvSharp.Scalar.All(i * 40)))
                             w.Write(m);
+                var timer = C<Timer>(f, "timerMoviePlay");
+                C<ToolStripComboBox>(f, "tscBoxName").SelectedIndex = -1; // no pattern: nothing plays
+                Call(f, "toolStrip1_MouseHover");
+                Assert.False(timer.Enabled);
                 C<ToolStripComboBox>(f, "tscBoxName").SelectedIndex = 2;
                 Call(f, "toolStrip1_MouseHover");
-                var timer = C<Timer>(f, "timerMoviePlay");
                 Assert.True(timer.Enabled);
                 Assert.Equal(100, timer.Interval);
                 for (int i = 0; i < 10 && timer.Enabled; i++) Call(f, "timerMoviePlay_Tick");

@@ -75,7 +75,6 @@ namespace MimeTor.Tests
         {
             Click("btnRs232Connect_Click");
             Assert.True(Port.IsOpen);
-            Port.ReadTimeout = 5000;
         }
 
         /// <summary>The next line the stand-in received.</summary>
@@ -200,7 +199,7 @@ namespace MimeTor.Tests
         [InlineData("cboxMode", 2, "$SMODE:02", "$OK13")]
         [InlineData("chboxOnOff", 1, "$TIME:|$ONOFF:108302205", "$OK07")]
         [InlineData("cboxGPSResetEn", 1, "$GPS:10315", "$OK09")]
-        [InlineData("rbtModeSensor", 1, "$MODE:0|$MODE:1", "$OK08")] // the unchecked one sends first
+        [InlineData("rbtModeSensor", 1, "$MODE:1", "$OK08")] // the unchecked one sends nothing
         [InlineData("cboxPatS", 4, "$PAT_SPEED:14", "$OK14")]
         [InlineData("cboxPatN", 7, "$PAT_NOP:007", "$OK15")]
         [InlineData("cboxPatL", 5, "$PAT_LENGTH:05", "$OK16")]
@@ -237,6 +236,18 @@ namespace MimeTor.Tests
             device.StandardInput.WriteLine("$PLAY:0503wave.maz");
             Replies(1);
             Assert.Equal("스케줄 순차 3번 wave.maz", Ctl<Label>("labReadFileName").Text);
+        }
+
+        [Fact]
+        public void PartLine_DoesNotHoldTheForm()
+        {
+            Connect();
+            device.StandardInput.Write("$PLAY:0503wa");
+            device.StandardInput.Flush();
+            new Thread(() => { Thread.Sleep(3000); device.StandardInput.WriteLine("ve.maz"); }) { IsBackground = true }.Start();
+            var clock = Stopwatch.StartNew();
+            Replies(1); // its tick finds the line without its newline
+            Assert.True(clock.ElapsedMilliseconds < 2000, "the tick waited " + clock.ElapsedMilliseconds + " ms for the newline");
         }
 
         [Fact]
