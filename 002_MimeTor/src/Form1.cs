@@ -406,7 +406,6 @@ namespace MimeTor
             string str;
             try { str = serialPort1.ReadLine(); }
             catch (TimeoutException) { return; } // no newline yet
-
             int l;
             //PC 프로그램으로 데이터를 받아옴.
             l = str.LastIndexOf("$OK");
