@@ -262,7 +262,7 @@ namespace MimeTor.Tests
         {
             const BindingFlags A = BindingFlags.Instance | BindingFlags.NonPublic;
             var t = new Timer { Interval = 100 };
-            bool answered = false;
+            int step = 0;
             t.Tick += (s, e) =>
             {
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(w => w.GetType().Name == "MessageBoxForm").ToList())
@@ -271,10 +271,10 @@ namespace MimeTor.Tests
                     m.Close();
                 }
                 Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(w => w.GetType().Name == "DialogForm");
-                if (d == null || answered) return;
-                answered = true;
+                if (d == null || step > 1) return;
+                // First the folder, then the file: the dialog's own start folder (~/Desktop) may not exist.
                 object dialog = d.GetType().GetField("owner", A).GetValue(d);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", A).GetValue(dialog)).Text = path;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", A).GetValue(dialog)).Text = step++ == 0 ? Path.GetDirectoryName(path) : path;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", A).GetValue(dialog)).PerformClick();
             };
             t.Start();
