@@ -126,7 +126,6 @@ namespace MimeTor.Tests
                 Priv.Set(f, "listInX", 6);
                 Priv.Set(f, "listInY", 6);
                 Priv.Call(f, "pBox_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                // The keys go through the window's own key handling.
                 // The keys go to the focused control through the window's own key handling.
                 foreach (Keys k in new[] { Keys.Right, Keys.Down }) PostKey(FocusedIn(f), k);
                 Application.DoEvents();
