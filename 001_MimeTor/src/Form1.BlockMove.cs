@@ -22,8 +22,8 @@ namespace MimeTor
             isBlockMoveStep2MouseLeftClick = false;
             previewDx = 0;
             previewDy = 0;
-            CluculationDeltaX = 0;
-            CluculationDeltaY = 0;
+            CalculationDeltaX = 0;
+            CalculationDeltaY = 0;
 
             pBox.Invalidate();
         }
@@ -35,7 +35,7 @@ namespace MimeTor
         /// </summary>
         private void pBox_MouseDown(object sender, MouseEventArgs e)
         {
-            cboxPocusAllOff(); // keys go to the picture, not to a combo box
+            cboxFocusAllOff(); // keys go to the picture, not to a combo box
             if (e.Button == MouseButtons.Middle)
             {
                 isMouseWheelButtonDown = true;
@@ -90,7 +90,7 @@ namespace MimeTor
                     // 빈 픽셀에만 번호 이동
                     mouseReadChannelNumber();
 
-                    if (resultReadChannel == -1 && listInX >= 0 && listInY >= 0 && listInX < orgineImg.Width && listInY < orgineImg.Height)
+                    if (resultReadChannel == -1 && listInX >= 0 && listInY >= 0 && listInX < originImg.Width && listInY < originImg.Height)
                     {
                         listPortOrg[numMoveChannel][numMoveModule] = new Location(listInX, listInY);
                         undoRedoTotal();

@@ -19,17 +19,17 @@ namespace MimeTor
             this.fontDialog1 = new System.Windows.Forms.FontDialog();
             this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.열ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.파일ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.새로만들기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.패턴열기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.패턴저장ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.결과저장ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.광제어기데이타저장ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.컨트롤CToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.표출ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.정지ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.편집ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.되돌리기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.다시실행ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.복사지점AltMouseLeftToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ㅎToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.다음작업포트ZToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.작업채널감소CToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.삭제ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.전체지우기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -38,11 +38,11 @@ namespace MimeTor
             this.보기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.확대QToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.축소EToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.전체화면SToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.화면모니터이동ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.아래로XToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.일시중지ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.화면끄기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.전체보기XToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.위로ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.아래로SToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.왼쪽으로ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.오른쪽으로ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.미니맵ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.포트유니버스번호찾기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.미리보기ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -57,16 +57,16 @@ namespace MimeTor
             this.drasaNexScheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mAZToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mAZToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.열기ㅐToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.단축키ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.controlZUNDOToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.controlShiftZREDOToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.qZoomOutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.eZoomInToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.qZoomInToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eZoomOutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wUPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aleftToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dRightToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.xDownToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.sZoomAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sDownToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.xZoomAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mouseRightDeleteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.controlMouseRightDeleteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.shifToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -89,7 +89,7 @@ namespace MimeTor
             this.cboxMaxNop = new System.Windows.Forms.ComboBox();
             this.label17 = new System.Windows.Forms.Label();
             this.lblNOP = new System.Windows.Forms.Label();
-            this.lbtTotalNmber = new System.Windows.Forms.Label();
+            this.lbtTotalNumber = new System.Windows.Forms.Label();
             this.label18 = new System.Windows.Forms.Label();
             this.labLocClu = new System.Windows.Forms.Label();
             this.labOrgSize = new System.Windows.Forms.Label();
@@ -135,8 +135,8 @@ namespace MimeTor
             this.btnZoomIn = new System.Windows.Forms.Button();
             this.btnZoomOut = new System.Windows.Forms.Button();
             this.label5 = new System.Windows.Forms.Label();
-            this.btnOverRap = new System.Windows.Forms.Button();
-            this.cboxOverRap = new System.Windows.Forms.ComboBox();
+            this.btnOverlap = new System.Windows.Forms.Button();
+            this.cboxOverlap = new System.Windows.Forms.ComboBox();
             this.labOverLapNum = new System.Windows.Forms.Label();
             this.label21 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
@@ -161,14 +161,14 @@ namespace MimeTor
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.열ToolStripMenuItem,
-            this.컨트롤CToolStripMenuItem,
+            this.파일ToolStripMenuItem,
+            this.편집ToolStripMenuItem,
             this.삭제ToolStripMenuItem,
             this.보기ToolStripMenuItem,
             this.이동ToolStripMenuItem,
             this.미니맵ToolStripMenuItem,
             this.도구ToolStripMenuItem,
-            this.열기ㅐToolStripMenuItem,
+            this.단축키ToolStripMenuItem,
             this.언어LangAToolStripMenuItem,
             this.도움말EToolStripMenuItem});
             this.menuStrip1.AutoSize = false;
@@ -178,16 +178,16 @@ namespace MimeTor
             this.menuStrip1.Size = new System.Drawing.Size(1920, 24);
             this.menuStrip1.TabIndex = 0;
             // 
-            // 열ToolStripMenuItem
+            // 파일ToolStripMenuItem
             // 
-            this.열ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.파일ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.새로만들기ToolStripMenuItem,
             this.패턴열기ToolStripMenuItem,
             this.패턴저장ToolStripMenuItem,
             this.결과저장ToolStripMenuItem,
             this.광제어기데이타저장ToolStripMenuItem});
-            this.열ToolStripMenuItem.Name = "열ToolStripMenuItem";
-            this.열ToolStripMenuItem.Text = "파일(&F)";
+            this.파일ToolStripMenuItem.Name = "파일ToolStripMenuItem";
+            this.파일ToolStripMenuItem.Text = "파일(&F)";
             // 
             // 새로만들기ToolStripMenuItem
             // 
@@ -219,32 +219,32 @@ namespace MimeTor
             this.광제어기데이타저장ToolStripMenuItem.Text = "광제어기 데이타 저장(.dvi)";
             this.광제어기데이타저장ToolStripMenuItem.Click += new System.EventHandler(this.광제어기데이타저장ToolStripMenuItem_Click);
             // 
-            // 컨트롤CToolStripMenuItem
+            // 편집ToolStripMenuItem
             // 
-            this.컨트롤CToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.표출ToolStripMenuItem,
-            this.정지ToolStripMenuItem,
+            this.편집ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.되돌리기ToolStripMenuItem,
+            this.다시실행ToolStripMenuItem,
             this.복사지점AltMouseLeftToolStripMenuItem,
-            this.ㅎToolStripMenuItem,
+            this.다음작업포트ZToolStripMenuItem,
             this.작업채널감소CToolStripMenuItem});
-            this.컨트롤CToolStripMenuItem.Name = "컨트롤CToolStripMenuItem";
-            this.컨트롤CToolStripMenuItem.Text = "편집";
+            this.편집ToolStripMenuItem.Name = "편집ToolStripMenuItem";
+            this.편집ToolStripMenuItem.Text = "편집";
             // 
-            // 표출ToolStripMenuItem
+            // 되돌리기ToolStripMenuItem
             // 
-            this.표출ToolStripMenuItem.Name = "표출ToolStripMenuItem";
-            this.표출ToolStripMenuItem.Text = "되돌리기 (Ctrl+Z)";
-            this.표출ToolStripMenuItem.Click += new System.EventHandler(this.lboxPlay_Click);
-            this.표출ToolStripMenuItem.MouseHover += new System.EventHandler(this.lboxPlay_hover);
-            this.표출ToolStripMenuItem.MouseLeave += new System.EventHandler(this.lboxPlay_leave);
+            this.되돌리기ToolStripMenuItem.Name = "되돌리기ToolStripMenuItem";
+            this.되돌리기ToolStripMenuItem.Text = "되돌리기 (Ctrl+Z)";
+            this.되돌리기ToolStripMenuItem.Click += new System.EventHandler(this.되돌리기ToolStripMenuItem_Click);
+            this.되돌리기ToolStripMenuItem.MouseHover += new System.EventHandler(this.lboxPlay_hover);
+            this.되돌리기ToolStripMenuItem.MouseLeave += new System.EventHandler(this.lboxPlay_leave);
             // 
-            // 정지ToolStripMenuItem
+            // 다시실행ToolStripMenuItem
             // 
-            this.정지ToolStripMenuItem.Name = "정지ToolStripMenuItem";
-            this.정지ToolStripMenuItem.Text = "다시실행 (Ctrl+Shift+Z)";
-            this.정지ToolStripMenuItem.Click += new System.EventHandler(this.정지ToolStripMenuItem_Click);
-            this.정지ToolStripMenuItem.MouseHover += new System.EventHandler(this.lboxStop_hover);
-            this.정지ToolStripMenuItem.MouseLeave += new System.EventHandler(this.lboxStop_leave);
+            this.다시실행ToolStripMenuItem.Name = "다시실행ToolStripMenuItem";
+            this.다시실행ToolStripMenuItem.Text = "다시실행 (Ctrl+Shift+Z)";
+            this.다시실행ToolStripMenuItem.Click += new System.EventHandler(this.다시실행ToolStripMenuItem_Click);
+            this.다시실행ToolStripMenuItem.MouseHover += new System.EventHandler(this.lboxStop_hover);
+            this.다시실행ToolStripMenuItem.MouseLeave += new System.EventHandler(this.lboxStop_leave);
             // 
             // 복사지점AltMouseLeftToolStripMenuItem
             // 
@@ -252,11 +252,11 @@ namespace MimeTor
             this.복사지점AltMouseLeftToolStripMenuItem.Text = "복사지점 (Alt+마우스 왼쪽)";
             this.복사지점AltMouseLeftToolStripMenuItem.Click += new System.EventHandler(this.복사지점AltMouseLeftToolStripMenuItem_Click);
             // 
-            // ㅎToolStripMenuItem
+            // 다음작업포트ZToolStripMenuItem
             // 
-            this.ㅎToolStripMenuItem.Name = "ㅎToolStripMenuItem";
-            this.ㅎToolStripMenuItem.Text = "다음 작업포트 (Z)";
-            this.ㅎToolStripMenuItem.Click += new System.EventHandler(this.ㅎToolStripMenuItem_Click);
+            this.다음작업포트ZToolStripMenuItem.Name = "다음작업포트ZToolStripMenuItem";
+            this.다음작업포트ZToolStripMenuItem.Text = "다음 작업포트 (Z)";
+            this.다음작업포트ZToolStripMenuItem.Click += new System.EventHandler(this.다음작업포트ZToolStripMenuItem_Click);
             // 
             // 작업채널감소CToolStripMenuItem
             // 
@@ -295,11 +295,11 @@ namespace MimeTor
             this.보기ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.확대QToolStripMenuItem,
             this.축소EToolStripMenuItem,
-            this.전체화면SToolStripMenuItem,
-            this.화면모니터이동ToolStripMenuItem,
-            this.아래로XToolStripMenuItem,
-            this.일시중지ToolStripMenuItem,
-            this.화면끄기ToolStripMenuItem,
+            this.전체보기XToolStripMenuItem,
+            this.위로ToolStripMenuItem,
+            this.아래로SToolStripMenuItem,
+            this.왼쪽으로ToolStripMenuItem,
+            this.오른쪽으로ToolStripMenuItem,
             this.미니맵ToolStripMenuItem1,
             this.포트유니버스번호찾기ToolStripMenuItem,
             this.미리보기ToolStripMenuItem,
@@ -319,39 +319,39 @@ namespace MimeTor
             this.축소EToolStripMenuItem.Text = "축소 (E)";
             this.축소EToolStripMenuItem.Click += new System.EventHandler(this.축소EToolStripMenuItem_Click);
             // 
-            // 전체화면SToolStripMenuItem
+            // 전체보기XToolStripMenuItem
             // 
-            this.전체화면SToolStripMenuItem.Name = "전체화면SToolStripMenuItem";
-            this.전체화면SToolStripMenuItem.Text = "전체 보기 (X)";
-            this.전체화면SToolStripMenuItem.Click += new System.EventHandler(this.전체화면SToolStripMenuItem_Click);
+            this.전체보기XToolStripMenuItem.Name = "전체보기XToolStripMenuItem";
+            this.전체보기XToolStripMenuItem.Text = "전체 보기 (X)";
+            this.전체보기XToolStripMenuItem.Click += new System.EventHandler(this.전체보기XToolStripMenuItem_Click);
             // 
-            // 화면모니터이동ToolStripMenuItem
+            // 위로ToolStripMenuItem
             // 
-            this.화면모니터이동ToolStripMenuItem.Name = "화면모니터이동ToolStripMenuItem";
-            this.화면모니터이동ToolStripMenuItem.Text = "위로 (W)";
-            this.화면모니터이동ToolStripMenuItem.Click += new System.EventHandler(this.화면모니터이동ToolStripMenuItem_Click);
+            this.위로ToolStripMenuItem.Name = "위로ToolStripMenuItem";
+            this.위로ToolStripMenuItem.Text = "위로 (W)";
+            this.위로ToolStripMenuItem.Click += new System.EventHandler(this.위로ToolStripMenuItem_Click);
             // 
-            // 아래로XToolStripMenuItem
+            // 아래로SToolStripMenuItem
             // 
-            this.아래로XToolStripMenuItem.Name = "아래로XToolStripMenuItem";
-            this.아래로XToolStripMenuItem.Text = "아래로 (S)";
-            this.아래로XToolStripMenuItem.Click += new System.EventHandler(this.아래로XToolStripMenuItem_Click);
+            this.아래로SToolStripMenuItem.Name = "아래로SToolStripMenuItem";
+            this.아래로SToolStripMenuItem.Text = "아래로 (S)";
+            this.아래로SToolStripMenuItem.Click += new System.EventHandler(this.아래로SToolStripMenuItem_Click);
             // 
-            // 일시중지ToolStripMenuItem
+            // 왼쪽으로ToolStripMenuItem
             // 
-            this.일시중지ToolStripMenuItem.Name = "일시중지ToolStripMenuItem";
-            this.일시중지ToolStripMenuItem.Text = "왼쪽으로 (A)";
-            this.일시중지ToolStripMenuItem.Click += new System.EventHandler(this.일시중지ToolStripMenuItem_Click);
-            this.일시중지ToolStripMenuItem.MouseHover += new System.EventHandler(this.lboxPause_hover);
-            this.일시중지ToolStripMenuItem.MouseLeave += new System.EventHandler(this.lboxPause_leave);
+            this.왼쪽으로ToolStripMenuItem.Name = "왼쪽으로ToolStripMenuItem";
+            this.왼쪽으로ToolStripMenuItem.Text = "왼쪽으로 (A)";
+            this.왼쪽으로ToolStripMenuItem.Click += new System.EventHandler(this.왼쪽으로ToolStripMenuItem_Click);
+            this.왼쪽으로ToolStripMenuItem.MouseHover += new System.EventHandler(this.lboxPause_hover);
+            this.왼쪽으로ToolStripMenuItem.MouseLeave += new System.EventHandler(this.lboxPause_leave);
             // 
-            // 화면끄기ToolStripMenuItem
+            // 오른쪽으로ToolStripMenuItem
             // 
-            this.화면끄기ToolStripMenuItem.Name = "화면끄기ToolStripMenuItem";
-            this.화면끄기ToolStripMenuItem.Text = "오른쪽으로 (D)";
-            this.화면끄기ToolStripMenuItem.Click += new System.EventHandler(this.화면끄기ToolStripMenuItem_Click);
-            this.화면끄기ToolStripMenuItem.MouseHover += new System.EventHandler(this.event_screen_stop_hover);
-            this.화면끄기ToolStripMenuItem.MouseLeave += new System.EventHandler(this.event_screen_stop_leave);
+            this.오른쪽으로ToolStripMenuItem.Name = "오른쪽으로ToolStripMenuItem";
+            this.오른쪽으로ToolStripMenuItem.Text = "오른쪽으로 (D)";
+            this.오른쪽으로ToolStripMenuItem.Click += new System.EventHandler(this.오른쪽으로ToolStripMenuItem_Click);
+            this.오른쪽으로ToolStripMenuItem.MouseHover += new System.EventHandler(this.event_screen_stop_hover);
+            this.오른쪽으로ToolStripMenuItem.MouseLeave += new System.EventHandler(this.event_screen_stop_leave);
             // 
             // 미니맵ToolStripMenuItem1
             // 
@@ -437,18 +437,18 @@ namespace MimeTor
             this.mAZToolStripMenuItem1.Name = "mAZToolStripMenuItem1";
             this.mAZToolStripMenuItem1.Text = "MAZ 미리보기";
             // 
-            // 열기ㅐToolStripMenuItem
+            // 단축키ToolStripMenuItem
             // 
-            this.열기ㅐToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.단축키ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.controlZUNDOToolStripMenuItem,
             this.controlShiftZREDOToolStripMenuItem,
-            this.qZoomOutToolStripMenuItem,
-            this.eZoomInToolStripMenuItem,
+            this.qZoomInToolStripMenuItem,
+            this.eZoomOutToolStripMenuItem,
             this.wUPToolStripMenuItem,
             this.aleftToolStripMenuItem,
             this.dRightToolStripMenuItem,
-            this.xDownToolStripMenuItem,
-            this.sZoomAllToolStripMenuItem,
+            this.sDownToolStripMenuItem,
+            this.xZoomAllToolStripMenuItem,
             this.mouseRightDeleteToolStripMenuItem,
             this.controlMouseRightDeleteToolStripMenuItem,
             this.shifToolStripMenuItem,
@@ -457,8 +457,8 @@ namespace MimeTor
             this.번호이동ToolStripMenuItem,
             this.blockMoveControlMouseLeftToolStripMenuItem,
             this.블록이동ConToolStripMenuItem});
-            this.열기ㅐToolStripMenuItem.Name = "열기ㅐToolStripMenuItem";
-            this.열기ㅐToolStripMenuItem.Text = "단축키(&K)";
+            this.단축키ToolStripMenuItem.Name = "단축키ToolStripMenuItem";
+            this.단축키ToolStripMenuItem.Text = "단축키(&K)";
             // 
             // controlZUNDOToolStripMenuItem
             // 
@@ -470,15 +470,15 @@ namespace MimeTor
             this.controlShiftZREDOToolStripMenuItem.Name = "controlShiftZREDOToolStripMenuItem";
             this.controlShiftZREDOToolStripMenuItem.Text = "Ctrl+Shift+Z, Ctrl+Y : 다시실행";
             // 
-            // qZoomOutToolStripMenuItem
+            // qZoomInToolStripMenuItem
             // 
-            this.qZoomOutToolStripMenuItem.Name = "qZoomOutToolStripMenuItem";
-            this.qZoomOutToolStripMenuItem.Text = "Q : 확대";
+            this.qZoomInToolStripMenuItem.Name = "qZoomInToolStripMenuItem";
+            this.qZoomInToolStripMenuItem.Text = "Q : 확대";
             // 
-            // eZoomInToolStripMenuItem
+            // eZoomOutToolStripMenuItem
             // 
-            this.eZoomInToolStripMenuItem.Name = "eZoomInToolStripMenuItem";
-            this.eZoomInToolStripMenuItem.Text = "E : 축소";
+            this.eZoomOutToolStripMenuItem.Name = "eZoomOutToolStripMenuItem";
+            this.eZoomOutToolStripMenuItem.Text = "E : 축소";
             // 
             // wUPToolStripMenuItem
             // 
@@ -495,15 +495,15 @@ namespace MimeTor
             this.dRightToolStripMenuItem.Name = "dRightToolStripMenuItem";
             this.dRightToolStripMenuItem.Text = "D : 오른쪽으로";
             // 
-            // xDownToolStripMenuItem
+            // sDownToolStripMenuItem
             // 
-            this.xDownToolStripMenuItem.Name = "xDownToolStripMenuItem";
-            this.xDownToolStripMenuItem.Text = "S : 아래로";
+            this.sDownToolStripMenuItem.Name = "sDownToolStripMenuItem";
+            this.sDownToolStripMenuItem.Text = "S : 아래로";
             // 
-            // sZoomAllToolStripMenuItem
+            // xZoomAllToolStripMenuItem
             // 
-            this.sZoomAllToolStripMenuItem.Name = "sZoomAllToolStripMenuItem";
-            this.sZoomAllToolStripMenuItem.Text = "X : 전체 보기";
+            this.xZoomAllToolStripMenuItem.Name = "xZoomAllToolStripMenuItem";
+            this.xZoomAllToolStripMenuItem.Text = "X : 전체 보기";
             // 
             // mouseRightDeleteToolStripMenuItem
             // 
@@ -595,7 +595,7 @@ namespace MimeTor
             this.panel1.Controls.Add(this.cboxMaxNop);
             this.panel1.Controls.Add(this.label17);
             this.panel1.Controls.Add(this.lblNOP);
-            this.panel1.Controls.Add(this.lbtTotalNmber);
+            this.panel1.Controls.Add(this.lbtTotalNumber);
             this.panel1.Controls.Add(this.label18);
             this.panel1.Controls.Add(this.labLocClu);
             this.panel1.Controls.Add(this.labOrgSize);
@@ -641,8 +641,8 @@ namespace MimeTor
             this.panel1.Controls.Add(this.btnZoomIn);
             this.panel1.Controls.Add(this.btnZoomOut);
             this.panel1.Controls.Add(this.label5);
-            this.panel1.Controls.Add(this.btnOverRap);
-            this.panel1.Controls.Add(this.cboxOverRap);
+            this.panel1.Controls.Add(this.btnOverlap);
+            this.panel1.Controls.Add(this.cboxOverlap);
             this.panel1.Controls.Add(this.labOverLapNum);
             this.panel1.Controls.Add(this.label21);
             this.panel1.Controls.Add(this.label8);
@@ -718,12 +718,12 @@ namespace MimeTor
             this.lblNOP.Name = "lblNOP";
             this.lblNOP.Text = "최종번호:0";
             // 
-            // lbtTotalNmber
+            // lbtTotalNumber
             // 
-            this.lbtTotalNmber.AutoSize = true;
-            this.lbtTotalNmber.Location = new System.Drawing.Point(126, 22);
-            this.lbtTotalNmber.Name = "lbtTotalNmber";
-            this.lbtTotalNmber.Text = "전체번호:0";
+            this.lbtTotalNumber.AutoSize = true;
+            this.lbtTotalNumber.Location = new System.Drawing.Point(126, 22);
+            this.lbtTotalNumber.Name = "lbtTotalNumber";
+            this.lbtTotalNumber.Text = "전체번호:0";
             // 
             // label18
             // 
@@ -1134,25 +1134,25 @@ namespace MimeTor
             this.label5.Name = "label5";
             this.label5.Text = "|";
             // 
-            // btnOverRap
+            // btnOverlap
             // 
-            this.btnOverRap.Location = new System.Drawing.Point(1481, 0);
-            this.btnOverRap.Name = "btnOverRap";
-            this.btnOverRap.Size = new System.Drawing.Size(75, 21);
-            this.btnOverRap.TabIndex = 24;
-            this.btnOverRap.Text = "오버랩검사";
-            this.btnOverRap.Font = new System.Drawing.Font("굴림", 8F);
-            this.btnOverRap.UseVisualStyleBackColor = true;
-            this.btnOverRap.Click += new System.EventHandler(this.btnOverRap_Click);
+            this.btnOverlap.Location = new System.Drawing.Point(1481, 0);
+            this.btnOverlap.Name = "btnOverlap";
+            this.btnOverlap.Size = new System.Drawing.Size(75, 21);
+            this.btnOverlap.TabIndex = 24;
+            this.btnOverlap.Text = "오버랩검사";
+            this.btnOverlap.Font = new System.Drawing.Font("굴림", 8F);
+            this.btnOverlap.UseVisualStyleBackColor = true;
+            this.btnOverlap.Click += new System.EventHandler(this.btnOverlap_Click);
             // 
-            // cboxOverRap
+            // cboxOverlap
             // 
-            this.cboxOverRap.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboxOverRap.FormattingEnabled = true;
-            this.cboxOverRap.Location = new System.Drawing.Point(1481, 20);
-            this.cboxOverRap.Name = "cboxOverRap";
-            this.cboxOverRap.Size = new System.Drawing.Size(75, 20);
-            this.cboxOverRap.TabIndex = 25;
+            this.cboxOverlap.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboxOverlap.FormattingEnabled = true;
+            this.cboxOverlap.Location = new System.Drawing.Point(1481, 20);
+            this.cboxOverlap.Name = "cboxOverlap";
+            this.cboxOverlap.Size = new System.Drawing.Size(75, 20);
+            this.cboxOverlap.TabIndex = 25;
             // 
             // labOverLapNum
             // 

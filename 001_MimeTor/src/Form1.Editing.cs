@@ -50,13 +50,13 @@ namespace MimeTor
 
                     // Clamps to the last valid pixel so a cursor past the image edge still names a
                     // real pixel. Negative values are not clamped here.
-                    if (listInX >= orgineImg.Width)
+                    if (listInX >= originImg.Width)
                     {
-                        listInX = orgineImg.Width - 1;
+                        listInX = originImg.Width - 1;
                     }
-                    if (listInY >= orgineImg.Height)
+                    if (listInY >= originImg.Height)
                     {
-                        listInY = orgineImg.Height - 1;
+                        listInY = originImg.Height - 1;
                     }
 
                     labLocClu.Text = "X:" + listInX.ToString() + " Y:" + listInY.ToString();
@@ -121,7 +121,7 @@ namespace MimeTor
                         if ((ModifierKeys & Keys.Shift) == Keys.Shift && !shiftStartOne)
                         {
                             shiftStartOne = true;
-                            shiftLoction = new Location(listInX, listInY);
+                            shiftLocation = new Location(listInX, listInY);
                         }
 
                         mouseLocationSaveListPort();
@@ -280,23 +280,23 @@ namespace MimeTor
                 }
             });
 
-            resultTotalNmber = totalNumber;
+            resultTotalNumber = totalNumber;
             resultReadChannel = readChannel;
             resultReadModule = readModule;
         }
 
         private void btnPixelLine_Click(object sender, EventArgs e)
         {
-            if (btn_onoff)
+            if (pixelLineOn)
             {
-                btn_onoff = false;
+                pixelLineOn = false;
             }
             else
             {
-                btn_onoff = true;
+                pixelLineOn = true;
             }
 
-            piturePaintOneDraw = true;
+            picturePaintOneDraw = true;
 
             ReInitImage();
         }
@@ -347,7 +347,7 @@ namespace MimeTor
                 }
             }
 
-            channelChannelMake();
+            currentChannelMake();
             undoRedoTotal();
         }
 
@@ -355,7 +355,7 @@ namespace MimeTor
         /// Trims or grows the port combo box to match the max channel count, then always reselects
         /// port 1.
         /// </summary>
-        void channelChannelMake()
+        void currentChannelMake()
         {
             int nop = Convert.ToInt32(cboxMaxChannel.SelectedItem);
 
@@ -368,9 +368,9 @@ namespace MimeTor
             }
             else
             {
-                int kkk = cboxCurrentChannel.Items.Count - nop;
+                int extraCount = cboxCurrentChannel.Items.Count - nop;
 
-                for (int i = 0; i < kkk; i++)
+                for (int i = 0; i < extraCount; i++)
                     cboxCurrentChannel.Items.RemoveAt(cboxCurrentChannel.Items.Count - 1);
             }
 
@@ -383,8 +383,6 @@ namespace MimeTor
             listPortOrg.Clear();
 
             string max_chNum = cboxMaxChannel.SelectedItem.ToString();
-
-            int chhhh = Convert.ToInt32(max_chNum);
 
 
             // Starts from 0 because of the Clear above, so this rebuilds exactly max-channel empty
@@ -483,7 +481,7 @@ namespace MimeTor
             Location location = new Location(listInX, listInY);
             Location location2 = new Location(0, 0);
 
-            bool specialPointCheck = false;
+            bool alreadyUsed = false;
 
             // Scans every port. A pixel already used by any port is never added again.
             for (int i = 0; i < listPortOrg.Count; i++) // scan always
@@ -495,13 +493,13 @@ namespace MimeTor
                         location2 = listPortOrg[i][j];
                         if (location.X == location2.X && location.Y == location2.Y)
                         {
-                            specialPointCheck = true;
+                            alreadyUsed = true;
                         }
                     }
                 }
             }
 
-            if (specialPointCheck == false)
+            if (alreadyUsed == false)
             {
                 // cboxMaxNop's index is the largest allowed index. A port accepts a new point only
                 // while its count is at most that index, so it can reach SelectedIndex + 1 points.
@@ -525,7 +523,7 @@ namespace MimeTor
                         undoRedoTotal();
 
                         screenDispChannel = chNum;
-                        screenDispLoction = location;
+                        screenDispLocation = location;
                     }
                 }
 
@@ -536,7 +534,7 @@ namespace MimeTor
         {
             Rectangle sizeRect = this.panBox.DisplayRectangle;
 
-            panBocDispWidth = sizeRect.Width;
+            panBoxDispWidth = sizeRect.Width;
 
             ReInitImage();
         }
@@ -545,7 +543,7 @@ namespace MimeTor
         {
             Rectangle sizeRect = this.panBox.DisplayRectangle;
 
-            panBocDispHeight = sizeRect.Height;
+            panBoxDispHeight = sizeRect.Height;
 
             ReInitImage();
         }
@@ -903,8 +901,8 @@ namespace MimeTor
         {
             blockMoveTimeAdj = false;
 
-            CluculationDeltaX += deltaX;
-            CluculationDeltaY += deltaY;
+            CalculationDeltaX += deltaX;
+            CalculationDeltaY += deltaY;
 
             if (seekEdgeVal(deltaX, deltaY))
             {
@@ -963,7 +961,7 @@ namespace MimeTor
         {
             if (MessageBox.Show("모든 번호가 다 지워 집니다. 계속 진행하시겠습니까?", "질문", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                channelChannelMake();
+                currentChannelMake();
                 clearAllRegBuf();
             }
         }
@@ -1008,7 +1006,7 @@ namespace MimeTor
             if (Convert.ToInt32(cboxMaxChannel.SelectedItem) != listPortOrg.Count)
             {
                 cboxMaxChannel.SelectedItem = listPortOrg.Count.ToString();
-                channelChannelMake();
+                currentChannelMake();
             }
 
             // NOP 연동
@@ -1033,7 +1031,7 @@ namespace MimeTor
             if (Convert.ToInt32(cboxMaxChannel.SelectedItem) != listPortOrg.Count)
             {
                 cboxMaxChannel.SelectedItem = listPortOrg.Count.ToString();
-                channelChannelMake();
+                currentChannelMake();
             }
 
             // NOP 연동
@@ -1100,12 +1098,12 @@ namespace MimeTor
             Redo();
         }
 
-        private void lboxPlay_Click(object sender, EventArgs e)
+        private void 되돌리기ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Undo();
         }
 
-        private void 정지ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 다시실행ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Redo();
         }

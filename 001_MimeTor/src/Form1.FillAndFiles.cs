@@ -79,7 +79,7 @@ namespace MimeTor
 
                     // Points that would land outside the image are skipped, and the loop goes on
                     // with the rest of the range.
-                    if (nx < 0 || ny < 0 || nx >= orgineImg.Width || ny >= orgineImg.Height)
+                    if (nx < 0 || ny < 0 || nx >= originImg.Width || ny >= originImg.Height)
                         continue;
 
                     dst.Add(new Location(nx, ny));
@@ -168,7 +168,7 @@ namespace MimeTor
                     else if (dir == '↑') ny = SpecialPoint.Y - i * interval;
                     else if (dir == '↓') ny = SpecialPoint.Y + i * interval;
 
-                    if (nx >= 0 && ny >= 0 && nx < orgineImg.Width && ny < orgineImg.Height)
+                    if (nx >= 0 && ny >= 0 && nx < originImg.Width && ny < originImg.Height)
                         list.Add(new Location(nx, ny));
                 }
 
@@ -210,7 +210,7 @@ namespace MimeTor
 
             bool InRange(Location point)
             {
-                return point.X >= 0 && point.Y >= 0 && point.X < orgineImg.Width && point.Y < orgineImg.Height;
+                return point.X >= 0 && point.Y >= 0 && point.X < originImg.Width && point.Y < originImg.Height;
             }
         }
 
@@ -245,7 +245,7 @@ namespace MimeTor
                     int locOriInX = locOri.X + (deltaX * (i + 1));
                     int locOriInY = locOri.Y + (deltaY * (i + 1));
 
-                    if (locOriInX >= 0 && locOriInX < orgineImg.Width && locOriInY >= 0 && locOriInY < orgineImg.Height)
+                    if (locOriInX >= 0 && locOriInX < originImg.Width && locOriInY >= 0 && locOriInY < originImg.Height)
                     {
                         // A point is added only while the destination is under the per-channel
                         // maximum. Further points are dropped.
@@ -281,7 +281,7 @@ namespace MimeTor
                         var moveInX = listPortOrg[i][j].X + deltaX;
                         var moveInY = listPortOrg[i][j].Y + deltaY;
 
-                        if (0 > moveInX || moveInX >= orgineImg.Width || 0 > moveInY || moveInY >= orgineImg.Height)
+                        if (0 > moveInX || moveInX >= originImg.Width || 0 > moveInY || moveInY >= originImg.Height)
                             return false;
                     }
                 }
@@ -290,7 +290,7 @@ namespace MimeTor
             return true;
         }
 
-        private void cboxPocusAllOff()
+        private void cboxFocusAllOff()
         {
             cboxCopyDestination.Parent.Focus();
             cboxCurrentChannel.Parent.Focus();
@@ -303,7 +303,7 @@ namespace MimeTor
             cboxCopyRepeat.Parent.Focus();
         }
 
-        private void 일시중지ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 왼쪽으로ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int deltaX = -100;
 
@@ -317,7 +317,7 @@ namespace MimeTor
 
         }
 
-        private void 화면끄기ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 오른쪽으로ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int deltaX = 100;
 
@@ -329,7 +329,7 @@ namespace MimeTor
             ReInitImage();
         }
 
-        private void 화면모니터이동ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 위로ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int deltaY = -100;
 
@@ -342,7 +342,7 @@ namespace MimeTor
             ReInitImage();
         }
 
-        private void 아래로XToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 아래로SToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int deltaY = 100;
 
@@ -364,7 +364,7 @@ namespace MimeTor
             btnZoomIn_Click(this, null);
         }
 
-        private void 전체화면SToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 전체보기XToolStripMenuItem_Click(object sender, EventArgs e)
         {
             vScrollBar.Value = 0;
             hScrollBar.Value = 0;
@@ -374,7 +374,7 @@ namespace MimeTor
             ReInitImage();
         }
 
-        private void ㅎToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 다음작업포트ZToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (cboxCurrentChannel.SelectedIndex < cboxCurrentChannel.Items.Count - 1) cboxCurrentChannel.SelectedIndex++;
         }
@@ -397,11 +397,11 @@ namespace MimeTor
             {
                 strFilePath = saveFileDialog.FileName;
                 mouseReadChannelNumber();
-                SaveDataToFile(strFilePath, listPortOrg, orgineImg.Width, orgineImg.Height, Convert.ToInt32(cboxMaxChannel.SelectedItem), cboxMaxNop.SelectedIndex + 1, resultTotalNmber);
+                SaveDataToFile(strFilePath, listPortOrg, originImg.Width, originImg.Height, Convert.ToInt32(cboxMaxChannel.SelectedItem), cboxMaxNop.SelectedIndex + 1, resultTotalNumber);
             }
         }
 
-        private void mazSave()
+        private void saveLastStatusPAT()
         {
             try
             {
@@ -419,7 +419,7 @@ namespace MimeTor
                 // 파일 이름 설정
                 string nString = "_P" + (cboxCurrentChannel.Items.Count + 1).ToString() + "_N" + cboxMaxNop.SelectedItem.ToString() + ".pat3";
 
-                SaveDataToFile(filePath + nString, listPortOrg, orgineImg.Width, orgineImg.Height, Convert.ToInt32(cboxMaxChannel.SelectedItem), cboxMaxNop.SelectedIndex + 1, resultTotalNmber);
+                SaveDataToFile(filePath + nString, listPortOrg, originImg.Width, originImg.Height, Convert.ToInt32(cboxMaxChannel.SelectedItem), cboxMaxNop.SelectedIndex + 1, resultTotalNumber);
 
                 // 0, 1, 2, .., 29, 0 ...
                 currentFileNumber = (currentFileNumber + 1) % maxFiles;
@@ -545,7 +545,7 @@ namespace MimeTor
                 // came from a file load.
                 cboxMaxChannelNoMessageFlag = true;
                 cboxMaxChannel.SelectedItem = channelNum.ToString();
-                channelChannelMake();
+                currentChannelMake();
                 clearListWithoutRegBuf();
                 ReInitImage(); // show the loaded numbers now
             }
@@ -650,25 +650,25 @@ namespace MimeTor
 
         private void listPortOrgDviConv(string strFilePath)
         {
-            List<int> litMissingChannel = new List<int>();
+            List<int> listMissingChannel = new List<int>();
 
-            FindMissingChannels(listPortOrg, litMissingChannel);
+            FindMissingChannels(listPortOrg, listMissingChannel);
 
             // Empty channels get one filler point before numbering, so every channel has at least
             // one record and its own start marker in the output.
-            List<LocationAddNumberStartSub> listPortOrgIncludeMissing = GetSortedLocations(AddMissingLocations(listPortOrg, litMissingChannel));
+            List<LocationAddNumberStartSub> listPortOrgIncludeMissing = GetSortedLocations(AddMissingLocations(listPortOrg, listMissingChannel));
 
             // 이미지 가로, 세로 크기 그리고 결과 저장할 byte[] 전체 사이즈 계산
-            byte[] inbytedataBuf = new byte[((resultTotalNmber + litMissingChannel.Count) * 12) + 16];
+            byte[] inbytedataBuf = new byte[((resultTotalNumber + listMissingChannel.Count) * 12) + 16];
 
             int cnt = 0;
 
             // 화면 가로, 세로 크기 설정
-            int inData = (1919) + ((orgineImg.Height) << 16);
+            int inData = (1919) + ((originImg.Height) << 16);
             SendData4Byte(ref inbytedataBuf, ref cnt, inData);
 
             // 총점수
-            inData = resultTotalNmber + litMissingChannel.Count;
+            inData = resultTotalNumber + listMissingChannel.Count;
             SendData4Byte(ref inbytedataBuf, ref cnt, inData);
 
             // 채널 수
@@ -766,8 +766,8 @@ namespace MimeTor
         {
             List<List<LocationAddNumberStartSub>> dest = new List<List<LocationAddNumberStartSub>>();
             {
-                int newLoctionX = 0;
-                int newlocationY = 1079;
+                int newLocationX = 0;
+                int newLocationY = 1079;
 
                 for (int i = 0; i < source.Count; i++)
                 {
@@ -796,19 +796,19 @@ namespace MimeTor
                     // Filler points sit on row 1079 and move one column right per empty channel,
                     // so two filler points never share a position. Each is flagged as a channel
                     // start (startSub = 1).
-                    dest[index].Add(new LocationAddNumberStartSub(newLoctionX, newlocationY, 1));
+                    dest[index].Add(new LocationAddNumberStartSub(newLocationX, newLocationY, 1));
                     // The channel was empty before this, so index 0 is the filler point just
                     // added. This line sets the same flag again.
                     dest[index][0].startSub = 1;
 
-                    newLoctionX += 1;
+                    newLocationX += 1;
                 }
             }
 
             return dest;
         }
 
-        private static void FindMissingChannels(List<List<Location>> listPortOrg, List<int> litMissingChannel)
+        private static void FindMissingChannels(List<List<Location>> listPortOrg, List<int> listMissingChannel)
         {
             // listPortOrg의 각 항목을 검사합니다.
             for (int i = 0; i < listPortOrg.Count; i++)
@@ -816,7 +816,7 @@ namespace MimeTor
                 if (listPortOrg[i].Count == 0)
                 {
                     // 비어 있는 항목의 인덱스를 litMissingChannel에 추가합니다.
-                    litMissingChannel.Add(i);
+                    listMissingChannel.Add(i);
                 }
             }
         }
@@ -831,12 +831,12 @@ namespace MimeTor
             mazMake = new MazMake();
             mazMake.ListPortOrg = listPortOrg;
 
-            mazMake.Mazwidth = orgineImg.Width;
-            mazMake.MazHeight = orgineImg.Height;
+            mazMake.MazWidth = originImg.Width;
+            mazMake.MazHeight = originImg.Height;
             mazMake.MazNOP = cboxMaxNop.SelectedIndex + 1;
             mazMake.MazChannelNum = Convert.ToInt32(cboxMaxChannel.SelectedItem);
             mouseReadChannelNumber();
-            mazMake.MazTotalNmber = resultTotalNmber;
+            mazMake.MazTotalNumber = resultTotalNumber;
             mazMake.Show();
         }
 
@@ -864,7 +864,7 @@ namespace MimeTor
 
                 var AppVer = Assembly.GetEntryAssembly().GetName().Version;
 
-                this.Text = $"{"DrasaNex EZ-Sign3"} Ver.{AppVer.Major}.{AppVer.Minor} / Build Time ({GetBuildDataTime(AppVer)})" + " " + filePath + " (" + orgineImg.Width.ToString() + " x " + orgineImg.Height.ToString() + ")";
+                this.Text = $"{"DrasaNex EZ-Sign3"} Ver.{AppVer.Major}.{AppVer.Minor} / Build Time ({GetBuildDateTime(AppVer)})" + " " + filePath + " (" + originImg.Width.ToString() + " x " + originImg.Height.ToString() + ")";
 
                 clearAllRegBuf();
 
@@ -888,7 +888,7 @@ namespace MimeTor
 
                     // The old image is released before being replaced. On an empty first frame,
                     // the old image is kept.
-                    if (orgineImg != null) orgineImg.Dispose(); orgineImg = bitmapImage;
+                    if (originImg != null) originImg.Dispose(); originImg = bitmapImage;
                 }
             }
             else if (extension == ".jpg" || extension == ".bmp" || extension == ".png")
@@ -903,7 +903,7 @@ namespace MimeTor
 
                     Bitmap bitmapImage = BitmapConverter.ToBitmap(image);
 
-                    if (orgineImg != null) orgineImg.Dispose(); orgineImg = bitmapImage;
+                    if (originImg != null) originImg.Dispose(); originImg = bitmapImage;
                 }
             }
         }
@@ -918,12 +918,12 @@ namespace MimeTor
             preview = new Preview();
             preview.ListPortOrg = listPortOrg;
 
-            preview.PreviewWidth = orgineImg.Width;
-            preview.PreviewHeight = orgineImg.Height;
+            preview.PreviewWidth = originImg.Width;
+            preview.PreviewHeight = originImg.Height;
             preview.PreviewChannelNum = Convert.ToInt32(cboxMaxChannel.SelectedItem);
             preview.PreviewNOP = cboxMaxNop.SelectedIndex + 1;
             mouseReadChannelNumber();
-            preview.PreviewTotalNum = resultTotalNmber;
+            preview.PreviewTotalNum = resultTotalNumber;
             preview.Show();
         }
 
@@ -974,10 +974,10 @@ namespace MimeTor
 
         private void fileNew_DataSent(object sender, fileNewSize.DataSentEventArgs e)
         {
-            if (orgineImg != null) orgineImg.Dispose(); orgineImg = e.ImageData;
+            if (originImg != null) originImg.Dispose(); originImg = e.ImageData;
 
             var AppVer = Assembly.GetEntryAssembly().GetName().Version;
-            this.Text = $"{"DrasaNex EZ-Sign3"} Ver.{AppVer.Major}.{AppVer.Minor} / Build Time ({GetBuildDataTime(AppVer)})" + " " + "편집파일" + " (" + orgineImg.Width.ToString() + " x " + orgineImg.Height.ToString() + ")";
+            this.Text = $"{"DrasaNex EZ-Sign3"} Ver.{AppVer.Major}.{AppVer.Minor} / Build Time ({GetBuildDateTime(AppVer)})" + " " + "편집파일" + " (" + originImg.Width.ToString() + " x " + originImg.Height.ToString() + ")";
             loadFileName = "editFile";
             listInX = 0;
             listInY = 0;
@@ -1007,13 +1007,13 @@ namespace MimeTor
                 // once.
                 overlapCnt = OverlapInner(listPortOrgFlat, ref resultList, loc1, i + 1, overlapCnt);
             }
-            cboxOverRap.Items.Clear();
+            cboxOverlap.Items.Clear();
             foreach (var loc in resultList)
             {
-                cboxOverRap.Items.Add(string.Format("({0}x{1})", loc.X, loc.Y));
+                cboxOverlap.Items.Add(string.Format("({0}x{1})", loc.X, loc.Y));
             }
             strNumber = overlapCnt == 0 ? "없음" : overlapCnt.ToString() + "개";
-            if (cboxOverRap.Items.Count > 0) cboxOverRap.SelectedIndex = 0;
+            if (cboxOverlap.Items.Count > 0) cboxOverlap.SelectedIndex = 0;
             labOverLapNum.Text = "오버랩:" + strNumber;
         }
 
@@ -1037,7 +1037,7 @@ namespace MimeTor
             }
             return cnt;
         }
-        private void btnOverRap_Click(object sender, EventArgs e)
+        private void btnOverlap_Click(object sender, EventArgs e)
         {
             overlap();
         }

@@ -42,7 +42,7 @@ namespace MimeTor
         // 닫을 때 현재 패턴을 자동 저장 (다음 시작 때 readLastStatusPAT가 읽음)
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
-            mazSave();
+            saveLastStatusPAT();
         }
     }
 }

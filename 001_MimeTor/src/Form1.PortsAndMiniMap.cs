@@ -72,7 +72,7 @@ namespace MimeTor
 
                     // A shifted point that falls outside the image is dropped, but the points
                     // after it are still placed, so the copy can be shorter than the source.
-                    if (x >= 0 && x < orgineImg.Width && y >= 0 && y < orgineImg.Height)
+                    if (x >= 0 && x < originImg.Width && y >= 0 && y < originImg.Height)
                     {
                         // 작업포트 번호가 설정된 최대포트 번호 보다 작을때만 수행
                         if (cboxMaxNop.SelectedIndex + 1 > listPortOrg[cboxCurrentChannel.SelectedIndex + i].Count)
@@ -310,7 +310,7 @@ namespace MimeTor
         public Image CurrentViewImage => pBox.Image;
 
         // 미니맵 팝업용: 원본
-        public Image OrgineImg => orgineImg;
+        public Image OriginImg => originImg;
 
 
         // 미니맵 팝업용: 배율 계산
@@ -464,8 +464,6 @@ namespace MimeTor
                 _partDelete.Activate();
                 return;
             }
-
-            _partDelete = new partDelete(this);
 
             _partDelete = new partDelete(this);
 

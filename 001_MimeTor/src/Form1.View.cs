@@ -8,7 +8,7 @@ namespace MimeTor
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Composes what pBox shows: only the part of orgineImg that the scroll bars select, zoomed,
+        /// Composes what pBox shows: only the part of originImg that the scroll bars select, zoomed,
         /// with the pixel grid and the numbers. Scroll values are zoomed pixels; startCutZoomX/Y are
         /// image pixels, so image pixel x sits at (x - startCutZoomX) * zoom in pBox, which is what
         /// pBox_MouseMove inverts.
@@ -19,14 +19,14 @@ namespace MimeTor
             int viewW = Math.Max(1, pBox.Width);
             int viewH = Math.Max(1, pBox.Height);
 
-            hScrollBar.Maximum = orgineImg.Width * zoom;
-            vScrollBar.Maximum = orgineImg.Height * zoom;
+            hScrollBar.Maximum = originImg.Width * zoom;
+            vScrollBar.Maximum = originImg.Height * zoom;
             hScrollBar.LargeChange = viewW;
             vScrollBar.LargeChange = viewH;
 
             // Same bounds as MoveViewTo: the last full view ends at the image's edge.
-            int maxX = Math.Max(0, orgineImg.Width - Math.Max(1, viewW / zoom));
-            int maxY = Math.Max(0, orgineImg.Height - Math.Max(1, viewH / zoom));
+            int maxX = Math.Max(0, originImg.Width - Math.Max(1, viewW / zoom));
+            int maxY = Math.Max(0, originImg.Height - Math.Max(1, viewH / zoom));
 
             if (zoomClick)
             {
@@ -42,8 +42,8 @@ namespace MimeTor
             startCutZoomX = syncScroll_H / zoom;
             startCutZoomY = syncScroll_V / zoom;
             // Image pixels cut out, a partly visible last one included.
-            widthCutZoom = Math.Min(orgineImg.Width - startCutZoomX, (viewW + zoom - 1) / zoom);
-            heightCutZoom = Math.Min(orgineImg.Height - startCutZoomY, (viewH + zoom - 1) / zoom);
+            widthCutZoom = Math.Min(originImg.Width - startCutZoomX, (viewW + zoom - 1) / zoom);
+            heightCutZoom = Math.Min(originImg.Height - startCutZoomY, (viewH + zoom - 1) / zoom);
 
             int w = Math.Min(viewW, widthCutZoom * zoom);
             int h = Math.Min(viewH, heightCutZoom * zoom);
@@ -57,11 +57,11 @@ namespace MimeTor
                 drawGraphics.PixelOffsetMode = PixelOffsetMode.Half;
             }
 
-            drawGraphics.DrawImage(orgineImg, new Rectangle(0, 0, widthCutZoom * zoom, heightCutZoom * zoom),
+            drawGraphics.DrawImage(originImg, new Rectangle(0, 0, widthCutZoom * zoom, heightCutZoom * zoom),
                 new Rectangle(startCutZoomX, startCutZoomY, widthCutZoom, heightCutZoom), GraphicsUnit.Pixel);
 
             // At zoom 1 a grid line would cover every pixel.
-            if (btn_onoff && zoom > 1)
+            if (pixelLineOn && zoom > 1)
             {
                 for (int x = 0; x <= widthCutZoom; x++)
                     drawGraphics.DrawLine(gridLineColor, x * zoom, 0, x * zoom, h);
@@ -89,13 +89,13 @@ namespace MimeTor
 
             int cur = cboxCurrentChannel.SelectedIndex;
             lblNOP.Text = "최종번호:" + (cur >= 0 && cur < listPortOrg.Count ? listPortOrg[cur].Count : 0);
-            lbtTotalNmber.Text = "전체번호:" + total;
+            lbtTotalNumber.Text = "전체번호:" + total;
             lbtzoom.Text = "배율:" + zoom;
-            labOrgSize.Text = "이미지:" + orgineImg.Width.ToString() + " x " + orgineImg.Height.ToString();
+            labOrgSize.Text = "이미지:" + originImg.Width.ToString() + " x " + originImg.Height.ToString();
 
             // What the picture shows of the undo history (the timer redraws when it moves on).
-            listUndoRedoCnt = undoStack.Count;
-            listUndoRedo3D_ListSaveCnt = redoStack.Count;
+            listUndoCnt = undoStack.Count;
+            listRedoCnt = redoStack.Count;
 
             DrawBitmap();
             miniMapForm?.Invalidate();
@@ -210,7 +210,7 @@ namespace MimeTor
             NOP = GetMaxNumberInAnyPort();
         }
 
-        private void TimerTime10ms_Tick(object sender, EventArgs e)
+        private void TimerTime200ms_Tick(object sender, EventArgs e)
         {
             // Lets the next key or wheel scroll redraw.
             timerMouseWheelKeyTimeDelayFlag = true;
@@ -224,7 +224,7 @@ namespace MimeTor
             }
             // A scroll the throttle held back, or an edit that only reached the undo history.
             else if (hScrollBar.Value != syncScroll_H || vScrollBar.Value != syncScroll_V
-                || listUndoRedoCnt != undoStack.Count || listUndoRedo3D_ListSaveCnt != redoStack.Count)
+                || listUndoCnt != undoStack.Count || listRedoCnt != redoStack.Count)
             {
                 ReInitImage();
             }
@@ -232,7 +232,7 @@ namespace MimeTor
             if (isBlockMoveArea == 1) pBox.Invalidate();
         }
 
-        private void TimerTimeMovie_Tick(object sender, EventArgs e)
+        private void TimerBlink_Tick(object sender, EventArgs e)
         {
             if (showMoveTarget)
             {

@@ -19,11 +19,11 @@ namespace MimeTor
         const float OnePixelCentimetre = 37.79f;
         const int VerticalLineHeight = 50;
         readonly Pen gridLineColor = new Pen(Color.Gray);
-        Image orgineImg;
+        Image originImg;
         Image zoomedImage;
         Label mousePositionLabel;
-        int listUndoRedoCnt;
-        int listUndoRedo3D_ListSaveCnt;
+        int listUndoCnt;
+        int listRedoCnt;
         const int LIST_INDEX_MAX = 20;
         int listInX;
         int listInY;
@@ -59,8 +59,8 @@ namespace MimeTor
         int numMoveModule;
         int isBlockMoveArea;
         bool isBlockMoveStep2MouseLeftClick;
-        int CluculationDeltaX;
-        int CluculationDeltaY;
+        int CalculationDeltaX;
+        int CalculationDeltaY;
         bool isSpecialPoint;
         int lastDragX;
         int lastDragY;
@@ -70,13 +70,13 @@ namespace MimeTor
         int numberPreviewDy;
         int numberLastX;
         int numberLastY;
-        int resultTotalNmber;
-        Location shiftLoction;
+        int resultTotalNumber;
+        Location shiftLocation;
         bool shiftStartOne;
         bool isMouseWheelButtonDown;
         bool cboxMaxChannelNoMessageFlag;
-        int panBocDispWidth;
-        int panBocDispHeight;
+        int panBoxDispWidth;
+        int panBoxDispHeight;
         int keyBoardMoveX;
         int keyBoardMoveY;
         const int maxFiles = 30;
@@ -102,14 +102,14 @@ namespace MimeTor
         FontDialog fontDialog1;
         SerialPort serialPort1;
         MenuStrip menuStrip1;
-        ToolStripMenuItem 열ToolStripMenuItem;
-        ToolStripMenuItem 열기ㅐToolStripMenuItem;
-        ToolStripMenuItem 컨트롤CToolStripMenuItem;
-        ToolStripMenuItem 표출ToolStripMenuItem;
-        ToolStripMenuItem 정지ToolStripMenuItem;
-        ToolStripMenuItem 일시중지ToolStripMenuItem;
-        ToolStripMenuItem 화면끄기ToolStripMenuItem;
-        ToolStripMenuItem 화면모니터이동ToolStripMenuItem;
+        ToolStripMenuItem 파일ToolStripMenuItem;
+        ToolStripMenuItem 단축키ToolStripMenuItem;
+        ToolStripMenuItem 편집ToolStripMenuItem;
+        ToolStripMenuItem 되돌리기ToolStripMenuItem;
+        ToolStripMenuItem 다시실행ToolStripMenuItem;
+        ToolStripMenuItem 왼쪽으로ToolStripMenuItem;
+        ToolStripMenuItem 오른쪽으로ToolStripMenuItem;
+        ToolStripMenuItem 위로ToolStripMenuItem;
         ToolStripMenuItem 언어LangAToolStripMenuItem;
         ToolStripMenuItem 한국어ToolStripMenuItem;
         ToolStripMenuItem 도움말EToolStripMenuItem;
@@ -142,7 +142,7 @@ namespace MimeTor
         Label label10;
         ComboBox cboxDirection;
         Label label7;
-        Label lbtTotalNmber;
+        Label lbtTotalNumber;
         Label lbtReadLoc;
         Label lblCurrentPort;
         ComboBox cboxCurrentChannel;
@@ -161,13 +161,13 @@ namespace MimeTor
         Button btnUndo;
         ToolStripMenuItem controlZUNDOToolStripMenuItem;
         ToolStripMenuItem controlShiftZREDOToolStripMenuItem;
-        ToolStripMenuItem qZoomOutToolStripMenuItem;
-        ToolStripMenuItem eZoomInToolStripMenuItem;
+        ToolStripMenuItem qZoomInToolStripMenuItem;
+        ToolStripMenuItem eZoomOutToolStripMenuItem;
         ToolStripMenuItem wUPToolStripMenuItem;
         ToolStripMenuItem aleftToolStripMenuItem;
         ToolStripMenuItem dRightToolStripMenuItem;
-        ToolStripMenuItem xDownToolStripMenuItem;
-        ToolStripMenuItem sZoomAllToolStripMenuItem;
+        ToolStripMenuItem sDownToolStripMenuItem;
+        ToolStripMenuItem xZoomAllToolStripMenuItem;
         ToolStripMenuItem controlMouseRightDeleteToolStripMenuItem;
         ToolStripMenuItem mouseRightDeleteToolStripMenuItem;
         ToolStripMenuItem shifToolStripMenuItem;
@@ -177,11 +177,11 @@ namespace MimeTor
         ComboBox cboxMaxNop;
         ComboBox cboxCopyRepeat;
         Label lblRepeatCount;
-        ToolStripMenuItem 아래로XToolStripMenuItem;
+        ToolStripMenuItem 아래로SToolStripMenuItem;
         ToolStripMenuItem 축소EToolStripMenuItem;
         ToolStripMenuItem 확대QToolStripMenuItem;
-        ToolStripMenuItem 전체화면SToolStripMenuItem;
-        ToolStripMenuItem ㅎToolStripMenuItem;
+        ToolStripMenuItem 전체보기XToolStripMenuItem;
+        ToolStripMenuItem 다음작업포트ZToolStripMenuItem;
         ToolStripMenuItem 작업채널감소CToolStripMenuItem;
         ToolStripMenuItem 번호이동ToolStripMenuItem;
         ToolStripMenuItem blockMoveControlMouseLeftToolStripMenuItem;
@@ -207,10 +207,10 @@ namespace MimeTor
         Label labOrgSize;
         ToolStripMenuItem 새로만들기ToolStripMenuItem;
         Button lbtBackGroundEdit;
-        Button btnOverRap;
+        Button btnOverlap;
         Label label21;
         Label labOverLapNum;
-        ComboBox cboxOverRap;
+        ComboBox cboxOverlap;
         Button btnSpecialPoint;
         Button btnAllDisp;
         Button btnBottom;
@@ -253,8 +253,8 @@ namespace MimeTor
         string testStr = "";
         int fontSize = 12;
         int zoomCnt = 3;
-        int DATA_DISPLY_X = 3840;
-        int DATA_DISPLY_Y = 2160;
+        int DATA_DISPLAY_X = 3840;
+        int DATA_DISPLAY_Y = 2160;
         string loadFileName = "";
         Font numberFont = new Font("Arial", 8f, FontStyle.Bold);
         bool showNumber = true;
@@ -264,7 +264,7 @@ namespace MimeTor
         /// </summary>
         int[] zoomTbl = new int[] { 1, 5, 10, 20, 30, 40, 50, 60, 70, 80 };
         int[] fontSizeTbl = new int[] { 5, 6, 7, 8, 11, 13, 16, 18, 20, 24 };
-        Location screenDispLoction = new Location(0, 0);
+        Location screenDispLocation = new Location(0, 0);
         Color[] pastelColors = new Color[]
         {
             Color.FromArgb(204, 153, 255),
@@ -298,8 +298,8 @@ namespace MimeTor
         Location SpecialPoint = new Location(0, 0);
         int resultReadChannel = -1;
         int resultReadModule = -1;
-        bool piturePaintOneDraw = true;
-        bool btn_onoff = true;
+        bool picturePaintOneDraw = true;
+        bool pixelLineOn = true;
         MazMake mazMake = new MazMake();
         string patDviFilePath = "";
         Preview preview = new Preview();
@@ -335,7 +335,7 @@ namespace MimeTor
 
             // Image.FromFile keeps the file open while the image lives and throws if the file is
             // missing, stopping form creation.
-            orgineImg = Image.FromFile(filePath);
+            originImg = Image.FromFile(filePath);
 
             mousePositionLabel = new Label();
             mousePositionLabel.AutoSize = true;
@@ -347,15 +347,15 @@ namespace MimeTor
             // not the form.
             pBox.Controls.Add(mousePositionLabel);
             Version version = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
-            this.Text = "DrasaNex EZ-Sign3" + " Ver." + version.Major + "." + version.Minor + " / Build Time (" + GetBuildDataTime(version).ToString()+")" +" " + filePath +" ("+orgineImg.Width.ToString() +" x "+ orgineImg.Height.ToString()+")";
+            this.Text = "DrasaNex EZ-Sign3" + " Ver." + version.Major + "." + version.Minor + " / Build Time (" + GetBuildDateTime(version).ToString()+")" +" " + filePath +" ("+originImg.Width.ToString() +" x "+ originImg.Height.ToString()+")";
             
             Timer timer1 = new Timer() { Interval = 200 };
             timer1.Start();
-            timer1.Tick += TimerTime10ms_Tick;
+            timer1.Tick += TimerTime200ms_Tick;
 
             Timer timer2 = new Timer() { Interval = 250 };
             timer2.Start();
-            timer2.Tick += TimerTimeMovie_Tick;
+            timer2.Tick += TimerBlink_Tick;
 
 
             // Interval is in milliseconds; WinForms timers cannot tick faster than the system
@@ -392,8 +392,8 @@ namespace MimeTor
 
             // ScrollBar의 최대치 설정
 
-            vScrollBar.Maximum = orgineImg.Height * zoomTbl[zoomCnt];
-            hScrollBar.Maximum = orgineImg.Width * zoomTbl[zoomCnt];
+            vScrollBar.Maximum = originImg.Height * zoomTbl[zoomCnt];
+            hScrollBar.Maximum = originImg.Width * zoomTbl[zoomCnt];
 
             previousMousePosition = Cursor.Position;
 
@@ -457,7 +457,7 @@ namespace MimeTor
                         // change handler sees it when the selection change raises the event.
                         cboxMaxChannelNoMessageFlag = true;
                         cboxMaxChannel.SelectedItem = channel.ToString();
-                        channelChannelMake();
+                        currentChannelMake();
                         clearListWithoutRegBuf();
                     }
                     catch
@@ -484,16 +484,16 @@ namespace MimeTor
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            pBox.Image = orgineImg;
+            pBox.Image = originImg;
             // Index 3 means 4 channels; the change handler is then called directly so the port
             // setup runs even if the selection raised no event.
             cboxMaxChannel.SelectedIndex = 3;
             cboxMaxChannel_SelectedIndexChanged(this, null);
-            channelChannelMake();
+            currentChannelMake();
             clearListWithoutRegBuf();
             zoomClick = true;
             ReInitImage();
-            labOrgSize.Text = "이미지:" + orgineImg.Width.ToString() + " x " + orgineImg.Height.ToString();
+            labOrgSize.Text = "이미지:" + originImg.Width.ToString() + " x " + originImg.Height.ToString();
             // The last pattern is restored after the default channel setup so its channel count
             // overrides the default.
             readLastStatusPAT();
@@ -559,7 +559,7 @@ namespace MimeTor
         }
         public void MoveViewTo(int centerX, int centerY)
         {
-            if (orgineImg == null)
+            if (originImg == null)
                 return;
 
             // The scroll bars run in zoomed pixels while centerX/centerY are image pixels, so the
@@ -578,8 +578,8 @@ namespace MimeTor
 
             // If the image is smaller than the view, maxX/maxY stay 0 and the view pins to the
             // top-left corner instead of going negative.
-            int maxX = Math.Max(0, orgineImg.Width - viewW);
-            int maxY = Math.Max(0, orgineImg.Height - viewH);
+            int maxX = Math.Max(0, originImg.Width - viewW);
+            int maxY = Math.Max(0, originImg.Height - viewH);
 
             if (targetX < 0) targetX = 0;
             if (targetY < 0) targetY = 0;
@@ -648,14 +648,14 @@ namespace MimeTor
                 System.Windows.MessageBox.Show("File이 없거나 정상적이지 않는 파일 입니다.", "DrasaNex Player");
         }
 
-        string[] stringToArry(string readConfig)
+        string[] stringToArray(string readConfig)
         {
             // Split on commas only; spaces and empty fields are kept as they are.
             string [] splitWords = readConfig.Split(',');
             return splitWords;
         }
 
-        public DateTime GetBuildDataTime(Version oVersion)
+        public DateTime GetBuildDateTime(Version oVersion)
         {
 
             var v = oVersion.ToString();
@@ -665,19 +665,19 @@ namespace MimeTor
             // Version build number counts days from the base date and revision counts two-second
             // steps since midnight, so build 8000 with revision 20000 gives base + 8000 days +
             // 40000 s (11:06:40).
-            DateTime fourMonthsFromNow = new DateTime(2000, 1, 1);
-            fourMonthsFromNow = fourMonthsFromNow.AddDays(build_day);
+            DateTime buildDateTime = new DateTime(2000, 1, 1);
+            buildDateTime = buildDateTime.AddDays(build_day);
             build_timespan = build_timespan * 2;
-            fourMonthsFromNow = fourMonthsFromNow.AddSeconds(build_timespan);
+            buildDateTime = buildDateTime.AddSeconds(build_timespan);
 
 
             // The seconds part carries no daylight-saving shift, so when the result falls inside
             // the local summer-time window the zone's delta is added to match the wall clock.
-            DaylightTime d = TimeZone.CurrentTimeZone.GetDaylightChanges(fourMonthsFromNow.Year);
-            if (TimeZone.IsDaylightSavingTime(fourMonthsFromNow, d))
-                fourMonthsFromNow = fourMonthsFromNow.Add(d.Delta);//버드 시간에 써머타임을 적용시킴
+            DaylightTime d = TimeZone.CurrentTimeZone.GetDaylightChanges(buildDateTime.Year);
+            if (TimeZone.IsDaylightSavingTime(buildDateTime, d))
+                buildDateTime = buildDateTime.Add(d.Delta);//버드 시간에 써머타임을 적용시킴
 
-            return fourMonthsFromNow;
+            return buildDateTime;
         }
 
         //기능 실행 ***********************************************************************************************************************************************************

@@ -19,11 +19,11 @@ namespace MimeTor
             this.lbtMovieList = new System.Windows.Forms.ListBox();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.lblPatFile = new System.Windows.Forms.Label();
-            this.lbtPolderOpen = new System.Windows.Forms.Button();
+            this.btnFolderOpen = new System.Windows.Forms.Button();
             this.btnPatload = new System.Windows.Forms.Button();
             this.pBoxMaz = new System.Windows.Forms.PictureBox();
             this.btnFileLoad = new System.Windows.Forms.Button();
-            this.btmMakeMaz = new System.Windows.Forms.Button();
+            this.btnMakeMaz = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pBoxMaz)).BeginInit();
             this.SuspendLayout();
             // 
@@ -54,15 +54,15 @@ namespace MimeTor
             this.lblPatFile.TabIndex = 7;
             this.lblPatFile.Text = "-";
             // 
-            // lbtPolderOpen
+            // btnFolderOpen
             // 
-            this.lbtPolderOpen.Image = global::MimeTor.Properties.Resources.baseline_folder_open_black_36dp1;
-            this.lbtPolderOpen.Location = new System.Drawing.Point(323, 320);
-            this.lbtPolderOpen.Name = "lbtPolderOpen";
-            this.lbtPolderOpen.Size = new System.Drawing.Size(132, 78);
-            this.lbtPolderOpen.TabIndex = 8;
-            this.lbtPolderOpen.UseVisualStyleBackColor = true;
-            this.lbtPolderOpen.Click += new System.EventHandler(this.lbtPolderOpen_Click);
+            this.btnFolderOpen.Image = global::MimeTor.Properties.Resources.baseline_folder_open_black_36dp1;
+            this.btnFolderOpen.Location = new System.Drawing.Point(323, 320);
+            this.btnFolderOpen.Name = "btnFolderOpen";
+            this.btnFolderOpen.Size = new System.Drawing.Size(132, 78);
+            this.btnFolderOpen.TabIndex = 8;
+            this.btnFolderOpen.UseVisualStyleBackColor = true;
+            this.btnFolderOpen.Click += new System.EventHandler(this.btnFolderOpen_Click);
             // 
             // btnPatload
             // 
@@ -94,28 +94,28 @@ namespace MimeTor
             this.btnFileLoad.UseVisualStyleBackColor = true;
             this.btnFileLoad.Click += new System.EventHandler(this.btnFileLoad_Click);
             // 
-            // btmMakeMaz
+            // btnMakeMaz
             // 
-            this.btmMakeMaz.Image = global::MimeTor.Properties.Resources.al21;
-            this.btmMakeMaz.Location = new System.Drawing.Point(478, 320);
-            this.btmMakeMaz.Name = "btmMakeMaz";
-            this.btmMakeMaz.Size = new System.Drawing.Size(175, 78);
-            this.btmMakeMaz.TabIndex = 1;
-            this.btmMakeMaz.UseVisualStyleBackColor = true;
-            this.btmMakeMaz.Click += new System.EventHandler(this.btmMakeMaz_Click);
+            this.btnMakeMaz.Image = global::MimeTor.Properties.Resources.al21;
+            this.btnMakeMaz.Location = new System.Drawing.Point(478, 320);
+            this.btnMakeMaz.Name = "btnMakeMaz";
+            this.btnMakeMaz.Size = new System.Drawing.Size(175, 78);
+            this.btnMakeMaz.TabIndex = 1;
+            this.btnMakeMaz.UseVisualStyleBackColor = true;
+            this.btnMakeMaz.Click += new System.EventHandler(this.btnMakeMaz_Click);
             // 
             // MazMake
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(665, 409);
-            this.Controls.Add(this.lbtPolderOpen);
+            this.Controls.Add(this.btnFolderOpen);
             this.Controls.Add(this.lblPatFile);
             this.Controls.Add(this.btnPatload);
             this.Controls.Add(this.progressBar1);
             this.Controls.Add(this.pBoxMaz);
             this.Controls.Add(this.btnFileLoad);
-            this.Controls.Add(this.btmMakeMaz);
+            this.Controls.Add(this.btnMakeMaz);
             this.Controls.Add(this.lbtMovieList);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "MazMake";
@@ -129,12 +129,12 @@ namespace MimeTor
         }
 
         private System.Windows.Forms.ListBox lbtMovieList;
-        private System.Windows.Forms.Button btmMakeMaz;
+        private System.Windows.Forms.Button btnMakeMaz;
         private System.Windows.Forms.Button btnFileLoad;
         private System.Windows.Forms.PictureBox pBoxMaz;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.Button btnPatload;
         private System.Windows.Forms.Label lblPatFile;
-        private System.Windows.Forms.Button lbtPolderOpen;
+        private System.Windows.Forms.Button btnFolderOpen;
     }
 }

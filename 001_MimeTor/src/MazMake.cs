@@ -13,17 +13,17 @@ namespace MimeTor
     public partial class MazMake : Form
     {
         public List<List<Form1.Location>> ListPortOrg { get; set; }
-        private int _Mazwidth;
-        public int Mazwidth
+        private int _MazWidth;
+        public int MazWidth
         {
-            get { return _Mazwidth; }
-            set { _Mazwidth = value; }
+            get { return _MazWidth; }
+            set { _MazWidth = value; }
         }
-        private int _Mazheight;
+        private int _MazHeight;
         public int MazHeight
         {
-            get { return _Mazheight; }
-            set { _Mazheight = value; }
+            get { return _MazHeight; }
+            set { _MazHeight = value; }
         }
 
         private int _MazChannelNum;
@@ -38,17 +38,17 @@ namespace MimeTor
             get { return _MazNOP; }
             set { _MazNOP = value; }
         }
-        private int _MazTotalNmber;
-        public int MazTotalNmber
+        private int _MazTotalNumber;
+        public int MazTotalNumber
         {
-            get { return _MazTotalNmber; }
-            set { _MazTotalNmber = value; }
+            get { return _MazTotalNumber; }
+            set { _MazTotalNumber = value; }
         }
 
 
         private List<String> selectedFiles = new List<string>();
         List<List<Form1.Location>> listPortOrgMAZ = new List<List<Form1.Location>>();
-        private string polderPath = "";
+        private string folderPath = "";
         private bool fileOperationSuccessful;
 
         private System.Windows.Forms.ToolTip toolTip1;
@@ -74,8 +74,8 @@ namespace MimeTor
             toolTip1.SetToolTip(pBoxMaz, "불러온 영상을 보여 줍니다.");
             toolTip1.SetToolTip(btnFileLoad, "동영상파일을 엽니다.");
             toolTip1.SetToolTip(btnPatload, "패턴파일을 엽니다.");
-            toolTip1.SetToolTip(lbtPolderOpen, "현재 폴더를 엽니다.");
-            toolTip1.SetToolTip(btmMakeMaz, "MAZ(결과파일)을 만듭니다.");
+            toolTip1.SetToolTip(btnFolderOpen, "현재 폴더를 엽니다.");
+            toolTip1.SetToolTip(btnMakeMaz, "MAZ(결과파일)을 만듭니다.");
         }
         void firstFrameDisp() // first frame display 
         {
@@ -84,7 +84,7 @@ namespace MimeTor
             string extension = Path.GetExtension(firstFile).ToLowerInvariant();
 
             // The extension is compared in lower case, so ".MP4" is a video too. The same rule
-            // applies in btmMakeMaz_Click.
+            // applies in btnMakeMaz_Click.
             if (extension == ".mp4" || extension == ".avi" || extension == ".mov"
                     || extension == ".mkv")
             {
@@ -143,7 +143,7 @@ namespace MimeTor
             {
                 string path = Path.GetDirectoryName(ofd.FileName);
                 // Remembers the folder of the selected files for the folder-open button.
-                polderPath = path;
+                folderPath = path;
                 // Add selected files to our list
                 selectedFiles.AddRange(ofd.FileNames);
                 UpdateFileList();
@@ -162,7 +162,7 @@ namespace MimeTor
             firstFrameDisp();
         }
 
-        private void btmMakeMaz_Click(object sender, EventArgs e)
+        private void btnMakeMaz_Click(object sender, EventArgs e)
         {
             for (int i = 0; i < lbtMovieList.Items.Count; i++)
             {
@@ -212,9 +212,9 @@ namespace MimeTor
                 // Low byte is the frame rate, bit 8 is set, and the width sits in the upper 16
                 // bits. For example, 30 fps and width 128 give 30 | 0x100 | 128<<16 = 0x0080011E.
                 var intData = (Convert.ToInt32(capture.Fps) & 0x000000ff) | 0x00000100 |
-                      (_Mazwidth << 16);
+                      (_MazWidth << 16);
                 SendData4Byte(ref send_Data, ref cnt, intData);
-                SendData4Byte(ref send_Data, ref cnt, (_Mazheight & 0xffff));
+                SendData4Byte(ref send_Data, ref cnt, (_MazHeight & 0xffff));
                 int frmCnt = 0;
                 while (true)
                 {
@@ -228,7 +228,7 @@ namespace MimeTor
                         }
 
                         Bitmap img1 = BitmapConverter.ToBitmap(frame);
-                        Bitmap img = (Bitmap)ResizeImage(img1, _Mazwidth, _Mazheight);
+                        Bitmap img = (Bitmap)ResizeImage(img1, _MazWidth, _MazHeight);
                         Image shown = pBoxMaz.Image;
                         pBoxMaz.Image = img;
                         shown?.Dispose(); // the previous frame's bitmap
@@ -304,8 +304,7 @@ namespace MimeTor
                 }
                 try {
 
-                    Bitmap _img = BitmapConverter.ToBitmap(img1);
-                    Bitmap img = (Bitmap)ResizeImage(_img, _Mazwidth, _Mazheight);
+                    Bitmap img = (Bitmap)ResizeImage(BitmapConverter.ToBitmap(img1), _MazWidth, _MazHeight);
 
                     pBoxMaz.Image = img;
                     int frame_count = 1;
@@ -318,9 +317,9 @@ namespace MimeTor
                     // The single-image header has 1 in the low byte and no 0x100 bit, unlike the
                     // video header.
                     var intData = (1 & 0x000000ff) |
-                        (_Mazwidth << 16);
+                        (_MazWidth << 16);
                     SendData4Byte(ref send_Data, ref cnt, intData);
-                    SendData4Byte(ref send_Data, ref cnt, (_Mazheight & 0xffff));
+                    SendData4Byte(ref send_Data, ref cnt, (_MazHeight & 0xffff));
 
 
                     // For an image, progress counts ports instead of frames.
@@ -360,12 +359,12 @@ namespace MimeTor
         }
 
         ///////////////////////////////////////////////////////////////////
-        private void fileSave(string strFilePath, byte[] send_Data, int channl_num)
+        private void fileSave(string strFilePath, byte[] send_Data, int channelNum)
         {
             var strTemp = Path.Combine(Path.GetDirectoryName(strFilePath), Path.GetFileNameWithoutExtension(strFilePath));
             // For example, clip.mp4 with 8 ports and MazNOP 512 becomes clip_P8_N512.maz in the
             // same folder. FileMode.Create overwrites an existing file.
-            strTemp = strTemp + "_P" + channl_num.ToString() + "_N" + MazNOP.ToString() + ".maz";
+            strTemp = strTemp + "_P" + channelNum.ToString() + "_N" + MazNOP.ToString() + ".maz";
             fileOperationSuccessful = false;
             int ioTries = 0;
             do
@@ -422,7 +421,7 @@ namespace MimeTor
         private System.Drawing.Image ResizeImage(System.Drawing.Image image, int newWidth, int newHeight)
         {
             // Scales to exactly newWidth × newHeight without keeping the aspect ratio, so pattern
-            // coordinates are read in Mazwidth × Mazheight space.
+            // coordinates are read in MazWidth × Mazheight space.
             return image.GetThumbnailImage(newWidth, newHeight, null, IntPtr.Zero);
         }
         private void btnClose_Click(object sender, EventArgs e)
@@ -453,7 +452,7 @@ namespace MimeTor
             {
                 string filePath = openFileDialog.FileName;
                 string path = Path.GetDirectoryName(filePath);
-                polderPath = path;
+                folderPath = path;
                 List<List<Form1.Location>> data;
                 int width, height, channelNum, onePortMaxNum, totalNum;
 
@@ -472,11 +471,11 @@ namespace MimeTor
                 // The pattern and its size fields are replaced together, so the header and the
                 // positions describe the same layout.
                 listPortOrgMAZ = data;
-                _Mazwidth = width;
-                _Mazheight = height;
+                _MazWidth = width;
+                _MazHeight = height;
                 _MazChannelNum = channelNum;
                 _MazNOP = onePortMaxNum;
-                _MazTotalNmber = totalNum;
+                _MazTotalNumber = totalNum;
                 patAttrDisp(filePath);
             }
 
@@ -485,8 +484,8 @@ namespace MimeTor
         void patAttrDisp(string filePath)
         {
             string fileName = Path.GetFileName(filePath); // 파일 명 갱신
-            this.lblPatFile.Text = fileName + " - 넓이:" + _Mazwidth.ToString() + " 높이:" + _Mazheight.ToString() +
-                "  포트:" + _MazChannelNum.ToString() + " 포트최대번호:" + _MazNOP.ToString() + " 총번호수:" + _MazTotalNmber.ToString();
+            this.lblPatFile.Text = fileName + " - 넓이:" + _MazWidth.ToString() + " 높이:" + _MazHeight.ToString() +
+                "  포트:" + _MazChannelNum.ToString() + " 포트최대번호:" + _MazNOP.ToString() + " 총번호수:" + _MazTotalNumber.ToString();
         }
         private static void LoadDataFromFile(string filePath, out List<List<Form1.Location>> data,
             out int width, out int height, out int channelNum, out int onePortMaxNum, out int totalNum) // 패턴 파일 읽기
@@ -573,11 +572,11 @@ namespace MimeTor
             }
         }
 
-        private void lbtPolderOpen_Click(object sender, EventArgs e)
+        private void btnFolderOpen_Click(object sender, EventArgs e)
         {
             // With no folder chosen yet, this opens the process's current directory.
-            if(polderPath=="") System.Diagnostics.Process.Start(System.Environment.CurrentDirectory);
-            else System.Diagnostics.Process.Start(polderPath);
+            if(folderPath=="") System.Diagnostics.Process.Start(System.Environment.CurrentDirectory);
+            else System.Diagnostics.Process.Start(folderPath);
         }
     }
 }

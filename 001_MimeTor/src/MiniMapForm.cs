@@ -34,7 +34,7 @@ namespace MimeTor
         // Scale and offset that fit the whole image into the client area.
         float GetScale(out float offX, out float offY)
         {
-            Image img = main.OrgineImg;
+            Image img = main.OriginImg;
             float scale = Math.Min((float)ClientSize.Width / img.Width, (float)ClientSize.Height / img.Height);
             offX = (ClientSize.Width - img.Width * scale) / 2;
             offY = (ClientSize.Height - img.Height * scale) / 2;
@@ -44,7 +44,7 @@ namespace MimeTor
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Image img = main.OrgineImg;
+            Image img = main.OriginImg;
             if (img == null) return;
             float scale = GetScale(out float offX, out float offY);
             Graphics g = e.Graphics;
@@ -86,7 +86,7 @@ namespace MimeTor
 
         private void MiniMapForm_MouseClick(object sender, MouseEventArgs e)
         {
-            Image img = main.OrgineImg;
+            Image img = main.OriginImg;
             if (img == null || e.Button != MouseButtons.Left) return;
             float scale = GetScale(out float offX, out float offY);
 

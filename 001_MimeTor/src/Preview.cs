@@ -30,7 +30,7 @@ namespace MimeTor
             TimerFrameForSec.Tick += TimerFrameForSec_Tick;
 
             //SM_CYCAPTION 상수는 시스템 메트릭스에서 캡션 바의 높이를 나타내는 인덱스입니다. 이 상수는 User32 라이브러리를 통해 사용할 수 있으며, GetSystemMetrics 함수의 인덱스로 사용됩니다.
-            windowsTatleBarSize = GetSystemMetrics(SM_CYCAPTION)*2;
+            windowsTitleBarSize = GetSystemMetrics(SM_CYCAPTION)*2;
             //버튼 툴팁
             toolTip1 = new ToolTip();
 
@@ -74,8 +74,8 @@ namespace MimeTor
             if (pos > fs.Length) pos = fs.Length;
 
             // Pause playback while seeking
-            bool wasRunning = timmerStart;
-            timmerStart = false;
+            bool wasRunning = timerStart;
+            timerStart = false;
 
             // Seek & read current frame into play
             fs.Position = pos;
@@ -88,16 +88,16 @@ namespace MimeTor
             play.OneFrameStart = true;
 
             // Resume if it was playing
-            timmerStart = wasRunning;
+            timerStart = wasRunning;
         }
         private int test = 0;
         private void TimerFrameForSec_Tick(object sender, EventArgs e)
         {
-            if (timmerStart)
+            if (timerStart)
             {
                 if (mazAllframe <= 0)
                 {
-                    timmerStart = false;
+                    timerStart = false;
                     playStatus = false;
 
                 }
@@ -119,7 +119,7 @@ namespace MimeTor
 
 
         }
-        bool timmerStart = false;
+        bool timerStart = false;
         bool playStatus = false;
         bool pauseStatus = false;
         int cnt = 0;
@@ -151,7 +151,6 @@ namespace MimeTor
             // 파일 스트림 열기 (the previous file is closed first)
             fs?.Close();
             fs = new FileStream(mazFilePath, FileMode.Open, FileAccess.Read);
-            BinaryReader br = new BinaryReader(fs);
 
             // 헤더 크기의 버퍼 생성
             int bufferSize = MAZ_HEADER_SIZE;
@@ -166,16 +165,16 @@ namespace MimeTor
                 return;
             }
             mazAllframe = byte_to_int(4, 5, 6, 7, this.buffer);
-            mazOenFrameNum = byte_to_int(8, 9, 10, 11, this.buffer);
-            mazSecPerFrame = byte_to_int(12, this.buffer);
+            mazOneFrameNum = byte_to_int(8, 9, 10, 11, this.buffer);
+            mazFramePerSec = byte_to_int(12, this.buffer);
             mazMovieImage = byte_to_int(13, this.buffer);
             mazWidth = byte_to_int(14, 15, this.buffer);
             mazHeight = byte_to_int(16, 17, this.buffer);
             mazReserved = byte_to_int(18, 19, this.buffer);
-            TimerFrameForSec.Interval = 1000 / mazSecPerFrame;
+            TimerFrameForSec.Interval = 1000 / mazFramePerSec;
 
 
-            buffer = new byte[mazOenFrameNum * 3];
+            buffer = new byte[mazOneFrameNum * 3];
             Console.WriteLine("bytesRead:" + bytesRead.ToString());//20
 
 
@@ -187,15 +186,15 @@ namespace MimeTor
             lblProCen.BackColor = Color.Transparent;
             lblProHigh.Text = progressBar1.Maximum.ToString();
             lblProLow.Text = "0";
-            lbtRervation.Text = "X:" + mazWidth.ToString() + " Y:" + mazHeight.ToString();
-            lbtRervation.Text = $"넓이:{mazWidth.ToString()} 높이:{mazHeight.ToString()} 총프레임:{mazAllframe.ToString()} FPS:{mazSecPerFrame.ToString()} 총번호수:{mazOenFrameNum.ToString()}";
+            labMazAttr.Text = "X:" + mazWidth.ToString() + " Y:" + mazHeight.ToString();
+            labMazAttr.Text = $"넓이:{mazWidth.ToString()} 높이:{mazHeight.ToString()} 총프레임:{mazAllframe.ToString()} FPS:{mazFramePerSec.ToString()} 총번호수:{mazOneFrameNum.ToString()}";
             fpsValueAdjCnt = 10;
-            lbtSpeed.Text = "(FPS:" + mazSecPerFrame.ToString() + ")";
+            lbtSpeed.Text = "(FPS:" + mazFramePerSec.ToString() + ")";
         }
         int mazStartCode = 0x1801A0;
         int mazAllframe = 1;
-        int mazOenFrameNum = 1;
-        int mazSecPerFrame = 1;
+        int mazOneFrameNum = 1;
+        int mazFramePerSec = 1;
         int mazMovieImage = 1;
         int mazWidth = 1;
         int mazHeight = 1;
@@ -208,20 +207,20 @@ namespace MimeTor
         }
         private int byte_to_int(int start, byte[] byteArray)
         {
-            return (int)(byteArray[start]);
+            return byteArray[start];
         }
         private int byte_to_int(int start, int end, byte[] byteArray)
         {
-            return (int)(byteArray[end] << 8 | byteArray[start]);
+            return byteArray[end] << 8 | byteArray[start];
         }
         private int byte_to_int(int start, int m1, int end, byte[] byteArray)
         {
-            return (int)((byteArray[end] << 8 | byteArray[m1]) << 8 | byteArray[start]);
+            return (byteArray[end] << 8 | byteArray[m1]) << 8 | byteArray[start];
         }
         private int byte_to_int(int start, int m1, int m2, int end, byte[] byteArray)
         {
             // 바이트 배열의 네 요소를 32비트 정수로 변환
-            return (int)((((byteArray[end] << 8 | byteArray[m2]) << 8 | byteArray[m1]) << 8 | byteArray[start]));
+            return ((byteArray[end] << 8 | byteArray[m2]) << 8 | byteArray[m1]) << 8 | byteArray[start];
         }
 
 
@@ -253,11 +252,11 @@ namespace MimeTor
                     return;
                 }
                 ListPortOrg = data;
-                _Patwidth = width;
-                _Patheight = height;
+                _PatWidth = width;
+                _PatHeight = height;
                 _PatChannelNum = channelNum;
                 _PatNOP = onePortMaxNum;
-                _PatTotalNmber = totalNum;
+                _PatTotalNumber = totalNum;
                 play.ListPortOrgDat = ListPortOrg;
                 patAttrDisp(filePath);
 
@@ -265,14 +264,14 @@ namespace MimeTor
         }
         public int PreviewWidth
         {
-            get => this._Patwidth;
-            set => this._Patwidth = value;
+            get => this._PatWidth;
+            set => this._PatWidth = value;
         }
 
         public int PreviewHeight
         {
-            get => this._Patheight;
-            set => this._Patheight = value;
+            get => this._PatHeight;
+            set => this._PatHeight = value;
         }
 
         public int PreviewChannelNum
@@ -289,14 +288,14 @@ namespace MimeTor
 
         public int PreviewTotalNum
         {
-            get => this._PatTotalNmber;
-            set => this._PatTotalNmber = value;
+            get => this._PatTotalNumber;
+            set => this._PatTotalNumber = value;
         }
-        int _Patwidth = 0;
-        int _Patheight = 0;
+        int _PatWidth = 0;
+        int _PatHeight = 0;
         int _PatChannelNum = 0;
         int _PatNOP = 0;
-        int _PatTotalNmber = 0;
+        int _PatTotalNumber = 0;
         private static void LoadDataFromFile(string filePath, out List<List<Form1.Location>> data, out int width, out int height, out int channelNum, out int onePortMaxNum, out int totalNum)
         {
             data = new List<List<Form1.Location>>();
@@ -350,9 +349,7 @@ namespace MimeTor
 
         private void patAttrDisp(string filePath)
         {
-            string fileTitle = Path.GetFileName(filePath);
-
-            labPatAttr.Text = "넓이:" + _Patwidth.ToString() + " 높이:" + _Patheight.ToString() + "  포트:" + _PatChannelNum.ToString() + " 포트최대번호:" + _PatNOP.ToString() + " 총번호수:" + _PatTotalNmber;
+            labPatAttr.Text = "넓이:" + _PatWidth.ToString() + " 높이:" + _PatHeight.ToString() + "  포트:" + _PatChannelNum.ToString() + " 포트최대번호:" + _PatNOP.ToString() + " 총번호수:" + _PatTotalNumber;
         }
         private List<List<Form1.Location>> LoadFromFile(string filePath)
         {
@@ -370,7 +367,7 @@ namespace MimeTor
 
         private void Preview_FormClosing(object sender, FormClosingEventArgs e)
         {
-            timmerStart = false;
+            timerStart = false;
             TimerFrameForSec.Dispose(); // the form is gone: its frame timer goes too
             if (fs != null)
             {
@@ -387,11 +384,11 @@ namespace MimeTor
             if (pauseStatus)
             {
                 pauseStatus = false;
-                timmerStart = true;
+                timerStart = true;
                 return;
             }
 
-            timmerStart = false;
+            timerStart = false;
             if (fs != null)
             {
                 fs.Close();
@@ -409,7 +406,7 @@ namespace MimeTor
             fileHeaderRead(mazFilePath);
             if (buffer.Length == MAZ_HEADER_SIZE) return; // start code refused: buffer is still the header
 
-            if (_Patwidth > mazWidth || _Patheight > mazHeight || _PatNOP > mazOenFrameNum)
+            if (_PatWidth > mazWidth || _PatHeight > mazHeight || _PatNOP > mazOneFrameNum)
             {
                 MessageBox.Show("화면이 크거나 포트의 번호개수가 많습니다.");
                 return;
@@ -434,12 +431,12 @@ namespace MimeTor
             play.zoomPlay = zoomPlay;
             play.nop = _PatNOP;
             play.Show();
-            play.Size = new Size(mazWidth*zoomPlay, mazHeight * zoomPlay + windowsTatleBarSize);
+            play.Size = new Size(mazWidth*zoomPlay, mazHeight * zoomPlay + windowsTitleBarSize);
 
 
 
 
-            timmerStart = true;
+            timerStart = true;
             playStatus = true;
 
             lbtZoom.Text = "(" + zoomPlay.ToString()+"배)";
@@ -455,7 +452,7 @@ namespace MimeTor
             progressBar1.Value = 0;
             playStatus = false;
             progressBar1.Value = 0;
-            timmerStart = false;
+            timerStart = false;
             pauseStatus = false;
             play.Dispose();
         }
@@ -464,14 +461,14 @@ namespace MimeTor
         {
             if (playStatus)
             {
-                if (!timmerStart)
+                if (!timerStart)
                 {
                     pauseStatus = false;
-                    timmerStart = true;
+                    timerStart = true;
                     return;
                 }
                 pauseStatus = true;
-                timmerStart = false;
+                timerStart = false;
 
             }
 
@@ -492,10 +489,10 @@ namespace MimeTor
         int fpsValueAdjCnt = 10;
         private void lbldisp()
         {
-            double sValue = (1000 / mazSecPerFrame) * (fpsValueAdjCnt*10 / 100.0);
-            TimerFrameForSec.Interval = (int)sValue;//mazSecPerFrame
+            double sValue = (1000 / mazFramePerSec) * (fpsValueAdjCnt*10 / 100.0);
+            TimerFrameForSec.Interval = (int)sValue;//mazFramePerSec
             double cValue = 1000 / TimerFrameForSec.Interval;
-            double dValue = (double)((cValue / mazSecPerFrame) * 100);
+            double dValue = (cValue / mazFramePerSec) * 100;
 
             lbtSpeed.Text = "(FPS:" + cValue + " " + dValue + "%)";
 
@@ -516,10 +513,10 @@ namespace MimeTor
             lbtZoom.Text = "(" + zoomPlay.ToString() + "배)";
 
 
-            play.Size = new Size(mazWidth * zoomPlay, mazHeight * zoomPlay + windowsTatleBarSize);
+            play.Size = new Size(mazWidth * zoomPlay, mazHeight * zoomPlay + windowsTitleBarSize);
 
             play.zoomPlay = zoomPlay;
-            Console.WriteLine(windowsTatleBarSize);
+            Console.WriteLine(windowsTitleBarSize);
 
         }
 
@@ -530,9 +527,9 @@ namespace MimeTor
             lbtZoom.Text = "(" + zoomPlay.ToString() + "배)";
 
 
-            play.Size = new Size((mazWidth) * zoomPlay, mazHeight * zoomPlay + windowsTatleBarSize);
+            play.Size = new Size((mazWidth) * zoomPlay, mazHeight * zoomPlay + windowsTitleBarSize);
             play.zoomPlay = zoomPlay;
-            Console.WriteLine(windowsTatleBarSize);
+            Console.WriteLine(windowsTitleBarSize);
         }
 
         private void ChildForm_DataSent(object sender, string data)
@@ -554,7 +551,7 @@ namespace MimeTor
         private System.Windows.Forms.Button btnSpeedUp;
         private System.Windows.Forms.Button btnScreenBig;
         private System.Windows.Forms.Button btnScreenSmall;
-        private System.Windows.Forms.Label lbtRervation;
+        private System.Windows.Forms.Label labMazAttr;
         private System.Windows.Forms.Label lbtSpeed;        
         private System.Windows.Forms.Label lbtZoom;
         private System.Windows.Forms.Label lblProCen;
@@ -563,7 +560,7 @@ namespace MimeTor
         private System.Windows.Forms.Label labPatAttr;
         private System.Windows.Forms.Timer TimerFrameForSec;
         private string mazFilePath = "";
-        private int windowsTatleBarSize;
+        private int windowsTitleBarSize;
 
         // Stream
         private FileStream fs;
@@ -609,7 +606,7 @@ namespace MimeTor
             this.btnSpeedUp = new System.Windows.Forms.Button();
             this.btnScreenBig = new System.Windows.Forms.Button();
             this.btnScreenSmall = new System.Windows.Forms.Button();
-            this.lbtRervation = new System.Windows.Forms.Label();
+            this.labMazAttr = new System.Windows.Forms.Label();
             this.lbtSpeed = new System.Windows.Forms.Label();
             this.lbtZoom = new System.Windows.Forms.Label();
             this.lblProCen = new System.Windows.Forms.Label();
@@ -733,14 +730,14 @@ namespace MimeTor
             this.btnScreenSmall.UseVisualStyleBackColor = true;
             this.btnScreenSmall.Click += new System.EventHandler(this.btnScreenSmall_Click);
             // 
-            // lbtRervation
+            // labMazAttr
             // 
-            this.lbtRervation.Location = new System.Drawing.Point(65, 89);
-            this.lbtRervation.Name = "lbtRervation";
-            this.lbtRervation.Size = new System.Drawing.Size(520, 12);
-            this.lbtRervation.TabIndex = 13;
-            this.lbtRervation.Text = "-";
-            this.lbtRervation.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labMazAttr.Location = new System.Drawing.Point(65, 89);
+            this.labMazAttr.Name = "labMazAttr";
+            this.labMazAttr.Size = new System.Drawing.Size(520, 12);
+            this.labMazAttr.TabIndex = 13;
+            this.labMazAttr.Text = "-";
+            this.labMazAttr.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lbtSpeed
             // 
@@ -810,7 +807,7 @@ namespace MimeTor
             this.Controls.Add(this.lblProCen);
             this.Controls.Add(this.lbtZoom);
             this.Controls.Add(this.lbtSpeed);
-            this.Controls.Add(this.lbtRervation);
+            this.Controls.Add(this.labMazAttr);
             this.Controls.Add(this.btnScreenSmall);
             this.Controls.Add(this.btnScreenBig);
             this.Controls.Add(this.btnSpeedUp);

@@ -159,7 +159,7 @@ namespace MimeTor.Tests
                 Assert.Equal("9,9 6,1", Port(f, 1));
 
                 // The view's timer records the key moves as one undo step.
-                Priv.Call(f, "TimerTime10ms_Tick", f, EventArgs.Empty);
+                Priv.Call(f, "TimerTime200ms_Tick", f, EventArgs.Empty);
                 Priv.Call(f, "Undo");
                 Assert.Equal("2,1 5,4", Port(f, 0));
                 Priv.Call(f, "Undo");

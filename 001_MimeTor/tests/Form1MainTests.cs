@@ -25,7 +25,7 @@ namespace MimeTor.Tests
             else Priv.Call(f, "Form1_Load", f, EventArgs.Empty);
             Combo(f, "cboxMaxNop").SelectedIndex = 169;
             Combo(f, "cboxMaxChannel").SelectedIndex = 3;
-            Priv.Call(f, "channelChannelMake");
+            Priv.Call(f, "currentChannelMake");
             Priv.Call(f, "clearAllRegBuf");
             return f;
         }
@@ -80,7 +80,7 @@ namespace MimeTor.Tests
                     Assert.Equal("6", Combo(g, "cboxMaxChannel").SelectedItem);
                     Assert.Equal(9, Combo(g, "cboxMaxNop").SelectedIndex);
                     // the background, and the picture 65 pixels below the client top as pBox_MouseMove counts
-                    Assert.Equal(new Size(1920, 1080), Priv.Get<Image>(g, "orgineImg").Size);
+                    Assert.Equal(new Size(1920, 1080), Priv.Get<Image>(g, "originImg").Size);
                     Control box = Priv.Get<PictureBox>(g, "pBox");
                     int top = 0;
                     for (Control c = box; c != g; c = c.Parent) top += c.Top;
@@ -131,7 +131,7 @@ namespace MimeTor.Tests
                 Application.DoEvents();
                 Assert.Equal("4,4 6,5|||", Dump(f));
                 Assert.Equal("4", max.Text);
-                Priv.Call(f, "mazSave");
+                Priv.Call(f, "saveLastStatusPAT");
                 string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ez-sign3");
                 string saved = Directory.GetFiles(dir).OrderByDescending(File.GetLastWriteTime).First();
                 string text = File.ReadAllText(saved);
@@ -245,13 +245,13 @@ namespace MimeTor.Tests
                 p[0].AddRange(new[] { new Loc(1, 1), new Loc(2, 2) });
                 p[1].Add(new Loc(1, 1)); p[2].Add(new Loc(1, 1));
                 p[3].AddRange(new[] { new Loc(2, 2), new Loc(3, 3) });
-                Priv.Call(f, "btnOverRap_Click", f, EventArgs.Empty);
+                Priv.Call(f, "btnOverlap_Click", f, EventArgs.Empty);
                 Assert.Equal("오버랩:2개", Priv.Get<Label>(f, "labOverLapNum").Text);
-                Assert.Equal(new object[] { "(1x1)", "(2x2)" }, Combo(f, "cboxOverRap").Items.Cast<object>());
+                Assert.Equal(new object[] { "(1x1)", "(2x2)" }, Combo(f, "cboxOverlap").Items.Cast<object>());
                 p[1].Clear(); p[2].Clear(); p[3].Clear();
-                Priv.Call(f, "btnOverRap_Click", f, EventArgs.Empty);
+                Priv.Call(f, "btnOverlap_Click", f, EventArgs.Empty);
                 Assert.Equal("오버랩:없음", Priv.Get<Label>(f, "labOverLapNum").Text);
-                Assert.Empty(Combo(f, "cboxOverRap").Items);
+                Assert.Empty(Combo(f, "cboxOverlap").Items);
             }
         }
 
@@ -296,7 +296,7 @@ namespace MimeTor.Tests
                 // 패턴열기 with the file chosen in its dialog: the numbers are there and drawn at once.
                 OpenInFileDialog(path, () => Priv.Call(f, "btnPatRead_Click", f, EventArgs.Empty));
                 Assert.Equal("1,2 3,4|", Dump(f));
-                Assert.Equal("전체번호:2", Priv.Get<Label>(f, "lbtTotalNmber").Text);
+                Assert.Equal("전체번호:2", Priv.Get<Label>(f, "lbtTotalNumber").Text);
 
                 using (var s = File.Create(path)) new BinaryFormatter().Serialize(s, new ArrayList { new Loc(1, 2) });
                 Assert.Throws<SerializationException>(() => Priv.Call(f, "LoadDataFromFile", new object[] { path, null, 0, 0, 0, 0, 0 }));

@@ -36,7 +36,7 @@ namespace MimeTor.Tests
         {
             CloseMessageBoxes(() => Priv.Call(form, "LoadFirstFrame", media));
             Assert.Empty(messages);
-            Assert.Equal(new System.Drawing.Size(W, H), Priv.Get<Image>(form, "orgineImg").Size);
+            Assert.Equal(new System.Drawing.Size(W, H), Priv.Get<Image>(form, "originImg").Size);
             Priv.Call(form, "Form1_Load", form, EventArgs.Empty);
             var ports = Priv.Get<List<List<Form1.Location>>>(form, "listPortOrg");
             for (int k = 0; k < 10; k++)
@@ -54,7 +54,7 @@ namespace MimeTor.Tests
             var maker = Priv.Get<MazMake>(form, "mazMake");
             Priv.Get<List<string>>(maker, "selectedFiles").Add(media);
             Priv.Call(maker, "UpdateFileList");
-            CloseMessageBoxes(() => Priv.Call(maker, "btmMakeMaz_Click", maker, EventArgs.Empty));
+            CloseMessageBoxes(() => Priv.Call(maker, "btnMakeMaz_Click", maker, EventArgs.Empty));
         }
 
         byte[] MakeMaz(string media)
@@ -208,7 +208,7 @@ namespace MimeTor.Tests
             play = Priv.Get<PlayMaz>(preview, "play");
             Assert.False(play.IsDisposed);
             Assert.True(play.Visible);
-            Assert.True(Priv.Get<bool>(preview, "timmerStart"));
+            Assert.True(Priv.Get<bool>(preview, "timerStart"));
         }
 
         [Fact]
@@ -291,7 +291,7 @@ namespace MimeTor.Tests
 
             var preview = Play(bad);
             Assert.Equal(new[] { "정상적이지 않는 MAZ파일 인 것 같습니다." }, messages);
-            Assert.False(Priv.Get<bool>(preview, "timmerStart"));
+            Assert.False(Priv.Get<bool>(preview, "timerStart"));
             Assert.False(Priv.Get<PlayMaz>(preview, "play").Visible);
         }
     }

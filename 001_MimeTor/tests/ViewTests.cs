@@ -30,7 +30,7 @@ namespace MimeTor.Tests
             return ((Bitmap)f.CurrentViewImage).GetPixel((x - f.StartCutZoomX) * z + 1, (y - f.StartCutZoomY) * z + 1);
         }
 
-        static void Tick(Form1 f) => Priv.Call(f, "TimerTime10ms_Tick", f, EventArgs.Empty);
+        static void Tick(Form1 f) => Priv.Call(f, "TimerTime200ms_Tick", f, EventArgs.Empty);
 
         [Theory]
         [InlineData(3, 700, 400, 713, 409)]
@@ -133,7 +133,7 @@ namespace MimeTor.Tests
                 Assert.Equal(Color.FromArgb(204, 153, 255).ToArgb(), Cell(f, 20, 20).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), Cell(f, 11, 14).ToArgb());
                 Assert.Equal("최종번호:3", Get<Label>(f, "lblNOP").Text);
-                Assert.Equal("전체번호:4", Get<Label>(f, "lbtTotalNmber").Text);
+                Assert.Equal("전체번호:4", Get<Label>(f, "lbtTotalNumber").Text);
             }
         }
 
@@ -198,7 +198,7 @@ namespace MimeTor.Tests
 
                 f.SetMoveTarget(30, 30);
                 bool before = Get<bool>(f, "blinkHighlight");
-                Priv.Call(f, "TimerTimeMovie_Tick", f, EventArgs.Empty);
+                Priv.Call(f, "TimerBlink_Tick", f, EventArgs.Empty);
                 Assert.NotEqual(before, Get<bool>(f, "blinkHighlight"));
             }
         }

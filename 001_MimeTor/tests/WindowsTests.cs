@@ -134,7 +134,7 @@ namespace MimeTor.Tests
                 Set(dlg, "nudWidth", 640);
                 Set(dlg, "nudHeight", 480);
                 Priv.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
-                Assert.Equal(new System.Drawing.Size(640, 480), f.OrgineImg.Size);
+                Assert.Equal(new System.Drawing.Size(640, 480), f.OriginImg.Size);
                 Assert.All(Ports(f), p => Assert.Empty(p));
                 Assert.True(dlg.IsDisposed);
             }
