@@ -51,7 +51,7 @@ namespace MimeTor
             this.tsc2Speed = new System.Windows.Forms.ToolStripComboBox();
             this.tsl2Nop = new System.Windows.Forms.ToolStripLabel();
             this.tsc2Nop = new System.Windows.Forms.ToolStripComboBox();
-            this.tsl2Lingth = new System.Windows.Forms.ToolStripLabel();
+            this.tsl2Length = new System.Windows.Forms.ToolStripLabel();
             this.tsc2Length = new System.Windows.Forms.ToolStripComboBox();
             this.tsl2AO = new System.Windows.Forms.ToolStripLabel();
             this.tsc2AO = new System.Windows.Forms.ToolStripComboBox();
@@ -73,7 +73,7 @@ namespace MimeTor
             this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.rbtSquence = new System.Windows.Forms.RadioButton();
+            this.rbtSequence = new System.Windows.Forms.RadioButton();
             this.rbtTime = new System.Windows.Forms.RadioButton();
             this.rbtDayOfWeek = new System.Windows.Forms.RadioButton();
             this.rbtMonth = new System.Windows.Forms.RadioButton();
@@ -90,7 +90,7 @@ namespace MimeTor
             this.labReadFileName = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.lboxLoadFile = new System.Windows.Forms.ListBox();
-            this.pboxLpl = new OpenCvSharp.UserInterface.PictureBoxIpl();
+            this.pboxIpl = new OpenCvSharp.UserInterface.PictureBoxIpl();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
             this.cboxComPort = new System.Windows.Forms.ComboBox();
@@ -116,8 +116,8 @@ namespace MimeTor
             this.chboxOnOff = new System.Windows.Forms.CheckBox();
             this.dateTimePickerTimeStart1 = new System.Windows.Forms.DateTimePicker();
             this.dateTimePickerTimeEnd1 = new System.Windows.Forms.DateTimePicker();
-            this.button1 = new System.Windows.Forms.Button();
-            this.cboxGPSResetEn = new System.Windows.Forms.CheckBox();
+            this.btnTimeSend = new System.Windows.Forms.Button();
+            this.chboxGPSResetEn = new System.Windows.Forms.CheckBox();
             this.dtimeGPSResetTime = new System.Windows.Forms.DateTimePicker();
             this.groupBox6 = new System.Windows.Forms.GroupBox();
             this.rbtModeNormal = new System.Windows.Forms.RadioButton();
@@ -153,7 +153,7 @@ namespace MimeTor
             this.groupBox4.SuspendLayout();
             this.groupBox5.SuspendLayout();
             this.groupBox6.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pboxLpl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pboxIpl)).BeginInit();
             this.SuspendLayout();
             // 
             // menuStrip1
@@ -201,7 +201,7 @@ namespace MimeTor
             this.tslName, this.tscBoxName, this.tslSpeed, this.tscboxSpeed, this.tslNop, this.tscboxNop,
             this.tslLength, this.tscBoxLength, this.tslAP, this.tscBoxAP, this.tslHold, this.tscBoxHold,
             this.tslRepeat, this.tscBoxRepeat, this.tsbtnScheduleReg, this.tsbtnRightNowDn, this.toolStripSeparator1,
-            this.tsl2Speed, this.tsc2Speed, this.tsl2Nop, this.tsc2Nop, this.tsl2Lingth, this.tsc2Length,
+            this.tsl2Speed, this.tsc2Speed, this.tsl2Nop, this.tsc2Nop, this.tsl2Length, this.tsc2Length,
             this.tsl2AO, this.tsc2AO, this.tsl2Hold, this.tsc2Hold, this.tsl2Repeat, this.tsc2Repeat});
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.MouseHover += new System.EventHandler(this.toolStrip1_MouseHover);
@@ -242,8 +242,8 @@ namespace MimeTor
             this.tsc2Nop.Size = new System.Drawing.Size(60, 25);
             this.tsc2Nop.Visible = false;
             this.tsc2Nop.SelectedIndexChanged += new System.EventHandler(this.tsc2Nop_SelectedIndexChanged);
-            this.tsl2Lingth.Text = "길이";
-            this.tsl2Lingth.Visible = false;
+            this.tsl2Length.Text = "길이";
+            this.tsl2Length.Visible = false;
             this.tsc2Length.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.tsc2Length.Size = new System.Drawing.Size(50, 25);
             this.tsc2Length.Visible = false;
@@ -332,7 +332,7 @@ namespace MimeTor
             // 
             // groupBox1: schedule type
             // 
-            this.groupBox1.Controls.Add(this.rbtSquence);
+            this.groupBox1.Controls.Add(this.rbtSequence);
             this.groupBox1.Controls.Add(this.rbtTime);
             this.groupBox1.Controls.Add(this.rbtDayOfWeek);
             this.groupBox1.Controls.Add(this.rbtMonth);
@@ -340,11 +340,11 @@ namespace MimeTor
             this.groupBox1.Location = new System.Drawing.Point(12, 624);
             this.groupBox1.Size = new System.Drawing.Size(420, 52);
             this.groupBox1.Text = "스케쥴 종류";
-            this.rbtSquence.Checked = true;
-            this.rbtSquence.Location = new System.Drawing.Point(10, 20);
-            this.rbtSquence.Size = new System.Drawing.Size(70, 24);
-            this.rbtSquence.Text = "순차";
-            this.rbtSquence.MouseClick += new System.Windows.Forms.MouseEventHandler(this.rbtSquence_MouseClick);
+            this.rbtSequence.Checked = true;
+            this.rbtSequence.Location = new System.Drawing.Point(10, 20);
+            this.rbtSequence.Size = new System.Drawing.Size(70, 24);
+            this.rbtSequence.Text = "순차";
+            this.rbtSequence.MouseClick += new System.Windows.Forms.MouseEventHandler(this.rbtSequence_MouseClick);
             this.rbtTime.Location = new System.Drawing.Point(90, 20);
             this.rbtTime.Size = new System.Drawing.Size(70, 24);
             this.rbtTime.Text = "시간";
@@ -426,11 +426,11 @@ namespace MimeTor
             this.lboxLoadFile.Location = new System.Drawing.Point(784, 96);
             this.lboxLoadFile.Size = new System.Drawing.Size(260, 300);
             this.lboxLoadFile.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lboxLoadFile_MouseDoubleClick);
-            this.pboxLpl.BackColor = System.Drawing.Color.Black;
-            this.pboxLpl.Location = new System.Drawing.Point(784, 406);
-            this.pboxLpl.Size = new System.Drawing.Size(260, 210);
-            this.pboxLpl.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.pboxLpl.Visible = false;
+            this.pboxIpl.BackColor = System.Drawing.Color.Black;
+            this.pboxIpl.Location = new System.Drawing.Point(784, 406);
+            this.pboxIpl.Size = new System.Drawing.Size(260, 210);
+            this.pboxIpl.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pboxIpl.Visible = false;
             // 
             // groupBox4: RS232
             // 
@@ -485,8 +485,8 @@ namespace MimeTor
             this.groupBox5.Controls.Add(this.chboxOnOff);
             this.groupBox5.Controls.Add(this.dateTimePickerTimeStart1);
             this.groupBox5.Controls.Add(this.dateTimePickerTimeEnd1);
-            this.groupBox5.Controls.Add(this.button1);
-            this.groupBox5.Controls.Add(this.cboxGPSResetEn);
+            this.groupBox5.Controls.Add(this.btnTimeSend);
+            this.groupBox5.Controls.Add(this.chboxGPSResetEn);
             this.groupBox5.Controls.Add(this.dtimeGPSResetTime);
             this.groupBox5.Controls.Add(this.groupBox6);
             this.groupBox5.Controls.Add(this.label12);
@@ -571,14 +571,14 @@ namespace MimeTor
             this.dateTimePickerTimeEnd1.Size = new System.Drawing.Size(90, 25);
             this.dateTimePickerTimeEnd1.Value = new System.DateTime(2010, 1, 1, 6, 0, 0, 0);
             this.dateTimePickerTimeEnd1.ValueChanged += new System.EventHandler(this.dateTimePickerTimeEnd1_ValueChanged);
-            this.button1.Location = new System.Drawing.Point(334, 164);
-            this.button1.Size = new System.Drawing.Size(140, 28);
-            this.button1.Text = "시간 전송";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
-            this.cboxGPSResetEn.Location = new System.Drawing.Point(10, 201);
-            this.cboxGPSResetEn.Size = new System.Drawing.Size(110, 24);
-            this.cboxGPSResetEn.Text = "GPS 리셋";
-            this.cboxGPSResetEn.CheckedChanged += new System.EventHandler(this.cboxGPSResetEn_CheckedChanged);
+            this.btnTimeSend.Location = new System.Drawing.Point(334, 164);
+            this.btnTimeSend.Size = new System.Drawing.Size(140, 28);
+            this.btnTimeSend.Text = "시간 전송";
+            this.btnTimeSend.Click += new System.EventHandler(this.btnTimeSend_Click);
+            this.chboxGPSResetEn.Location = new System.Drawing.Point(10, 201);
+            this.chboxGPSResetEn.Size = new System.Drawing.Size(110, 24);
+            this.chboxGPSResetEn.Text = "GPS 리셋";
+            this.chboxGPSResetEn.CheckedChanged += new System.EventHandler(this.chboxGPSResetEn_CheckedChanged);
             this.dtimeGPSResetTime.CustomFormat = "HH:mm";
             this.dtimeGPSResetTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtimeGPSResetTime.Location = new System.Drawing.Point(124, 200);
@@ -690,7 +690,7 @@ namespace MimeTor
             this.Controls.Add(this.labReadFileName);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.lboxLoadFile);
-            this.Controls.Add(this.pboxLpl);
+            this.Controls.Add(this.pboxIpl);
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.groupBox5);
             this.Controls.Add(this.tb1);
@@ -716,7 +716,7 @@ namespace MimeTor
             this.groupBox4.ResumeLayout(false);
             this.groupBox5.ResumeLayout(false);
             this.groupBox6.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pboxLpl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pboxIpl)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -760,7 +760,7 @@ namespace MimeTor
         private System.Windows.Forms.ToolStripComboBox tsc2Speed;
         private System.Windows.Forms.ToolStripLabel tsl2Nop;
         private System.Windows.Forms.ToolStripComboBox tsc2Nop;
-        private System.Windows.Forms.ToolStripLabel tsl2Lingth;
+        private System.Windows.Forms.ToolStripLabel tsl2Length;
         private System.Windows.Forms.ToolStripComboBox tsc2Length;
         private System.Windows.Forms.ToolStripLabel tsl2AO;
         private System.Windows.Forms.ToolStripComboBox tsc2AO;
@@ -782,7 +782,7 @@ namespace MimeTor
         private System.Windows.Forms.ColumnHeader columnHeader7;
         private System.Windows.Forms.ColumnHeader columnHeader8;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.RadioButton rbtSquence;
+        private System.Windows.Forms.RadioButton rbtSequence;
         private System.Windows.Forms.RadioButton rbtTime;
         private System.Windows.Forms.RadioButton rbtDayOfWeek;
         private System.Windows.Forms.RadioButton rbtMonth;
@@ -799,7 +799,7 @@ namespace MimeTor
         private System.Windows.Forms.Label labReadFileName;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ListBox lboxLoadFile;
-        private OpenCvSharp.UserInterface.PictureBoxIpl pboxLpl;
+        private OpenCvSharp.UserInterface.PictureBoxIpl pboxIpl;
         private System.Windows.Forms.GroupBox groupBox4;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.ComboBox cboxComPort;
@@ -825,8 +825,8 @@ namespace MimeTor
         private System.Windows.Forms.CheckBox chboxOnOff;
         private System.Windows.Forms.DateTimePicker dateTimePickerTimeStart1;
         private System.Windows.Forms.DateTimePicker dateTimePickerTimeEnd1;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.CheckBox cboxGPSResetEn;
+        private System.Windows.Forms.Button btnTimeSend;
+        private System.Windows.Forms.CheckBox chboxGPSResetEn;
         private System.Windows.Forms.DateTimePicker dtimeGPSResetTime;
         private System.Windows.Forms.GroupBox groupBox6;
         private System.Windows.Forms.RadioButton rbtModeNormal;

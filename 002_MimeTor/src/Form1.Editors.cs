@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows;
-using OpenCvSharp;//openCV C# 추가
+using OpenCvSharp;
 using OpenCvSharp.UserInterface;
 using MessageBox = System.Windows.MessageBox;
 namespace MimeTor
@@ -18,15 +18,15 @@ namespace MimeTor
         private void btnReg_Click(object sender, EventArgs e)
         {
             
-            // Both add paths refuse a row once the list holds maxmunScheduleNum, which keeps the
+            // Both add paths refuse a row once the list holds maxScheduleNum, which keeps the
             // padding count in lboxDn_Click from going negative.
-            if (listView1.Items.Count >= maxmunScheduleNum)
+            if (listView1.Items.Count >= maxScheduleNum)
             {
-                MessageBox.Show("최대 " + maxmunScheduleNum + "개까지 가능합니다.", "DrasaNex Schedule");
+                MessageBox.Show("최대 " + maxScheduleNum + "개까지 가능합니다.", "DrasaNex Schedule");
                 return;
             }
 
-            string[] temp = { "-", "42:ScheduleColor", "-", nopNumCaculation().ToString(),
+            string[] temp = { "-", "42:ScheduleColor", "-", nopNumCalculation().ToString(),
                     "-", "-", tscBoxHold.Text,"-"};
 
             var _lbTableItem = new ListViewItem(temp);
@@ -35,7 +35,7 @@ namespace MimeTor
             // its colour.
             _lbTableItem.UseItemStyleForSubItems = false;
             _lbTableItem.BackColor = btnColor.BackColor;
-            if (rbtSquence.Checked)
+            if (rbtSequence.Checked)
             {
                 for (int i = 0; i < 8; i++)
                 {
@@ -50,7 +50,7 @@ namespace MimeTor
                 }
             }
             // Rows are renumbered or retimed by the selected mode after every add.
-            if (rbtSquence.Checked) schedule_renumber();
+            if (rbtSequence.Checked) schedule_renumber();
             else if (rbtTime.Checked) schedule_retime();
             else if (rbtDayOfWeek.Checked) schedule_reDayOfWeek();
             else if (rbtMonth.Checked) schedule_remonth();
@@ -61,9 +61,9 @@ namespace MimeTor
 
         private void lboxLoadFile_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (listView1.Items.Count >= maxmunScheduleNum)
+            if (listView1.Items.Count >= maxScheduleNum)
             {
-                MessageBox.Show("최대 " + maxmunScheduleNum + "개까지 가능합니다.", "DrasaNex Schedule");
+                MessageBox.Show("최대 " + maxScheduleNum + "개까지 가능합니다.", "DrasaNex Schedule");
                 return;
             }
             // Files are numbered from 43 by list position, so the first stored pattern is "43:
@@ -74,7 +74,7 @@ namespace MimeTor
                     "-","-","-","1"};
             var _lbTableItem = new ListViewItem(temp);
             listView1.Items.Add(_lbTableItem);
-            if (rbtSquence.Checked) schedule_renumber();
+            if (rbtSequence.Checked) schedule_renumber();
             else if (rbtTime.Checked) schedule_retime();
             else if (rbtDayOfWeek.Checked) schedule_reDayOfWeek();
             else if (rbtMonth.Checked) schedule_remonth();
@@ -95,7 +95,7 @@ namespace MimeTor
                     {
                         for (int i = 0; i < listView1.Items[listView1.FocusedItem.Index].SubItems.Count; i++)
                         {
-                            if (listView1.Items[listView1.FocusedItem.Index].SubItems[i].Text.ToString() != "-")
+                            if (listView1.Items[listView1.FocusedItem.Index].SubItems[i].Text != "-")
                             {
                                 switch (i)
                                 {
@@ -118,7 +118,7 @@ namespace MimeTor
                                         }
                                         break;
                                     case 4:
-                                        tsl2Lingth.Visible = true;
+                                        tsl2Length.Visible = true;
                                         tsc2Length.Visible = true;
                                         tsc2Length.Text = listView1.Items[listView1.FocusedItem.Index].SubItems[i].Text;
                                         break;
@@ -128,7 +128,7 @@ namespace MimeTor
                                         tsc2AO.Text = listView1.Items[listView1.FocusedItem.Index].SubItems[i].Text;
                                         break;
                                     case 6:
-                                        if (rbtSquence.Checked == true)
+                                        if (rbtSequence.Checked == true)
                                         {
                                             tsl2Hold.Visible = true;
                                             tsc2Hold.Visible = true;
@@ -141,7 +141,7 @@ namespace MimeTor
                                         }
                                         break;
                                     case 7:
-                                        if (rbtSquence.Checked == true)
+                                        if (rbtSequence.Checked == true)
                                         {
                                             tsl2Repeat.Visible = true;
                                             tsc2Repeat.Visible = true;
@@ -170,7 +170,7 @@ namespace MimeTor
                                         tsc2Nop.Visible = false;
                                         break;
                                     case 4:
-                                        tsl2Lingth.Visible = false;
+                                        tsl2Length.Visible = false;
                                         tsc2Length.Visible = false;
                                         break;
                                     case 5:
@@ -196,7 +196,7 @@ namespace MimeTor
                 {
                     tsl2AO.Visible = false;
                     tsl2Hold.Visible = false;
-                    tsl2Lingth.Visible = false;
+                    tsl2Length.Visible = false;
                     tsl2Nop.Visible = false;
                     tsl2Repeat.Visible = false;
                     tsl2Speed.Visible = false;
@@ -229,42 +229,42 @@ namespace MimeTor
         /// </summary>
         private void tsc2Speed_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (startMassageErrorProhibit == true) return;
+            if (startMessageErrorProhibit == true) return;
             string setdata = tsc2Speed.Text;
             listView1.Items[listView1.FocusedItem.Index].SubItems[2].Text = setdata;
         }
 
         private void tsc2Nop_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (startMassageErrorProhibit == true) return;
+            if (startMessageErrorProhibit == true) return;
             string setdata = tsc2Nop.Text;
             listView1.Items[listView1.FocusedItem.Index].SubItems[3].Text = setdata;
         }
 
         private void tsc2Length_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (startMassageErrorProhibit == true) return;
+            if (startMessageErrorProhibit == true) return;
             string setdata = tsc2Length.Text;
             listView1.Items[listView1.FocusedItem.Index].SubItems[4].Text = setdata;
         }
 
         private void tsc2AO_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (startMassageErrorProhibit == true) return;
+            if (startMessageErrorProhibit == true) return;
             string setdata = tsc2AO.Text;
             listView1.Items[listView1.FocusedItem.Index].SubItems[5].Text = setdata;
         }
 
         private void tsc2Hold_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (startMassageErrorProhibit == true) return;
+            if (startMessageErrorProhibit == true) return;
             string setdata = tsc2Hold.Text;
             listView1.Items[listView1.FocusedItem.Index].SubItems[6].Text = setdata;
         }
 
         private void tsc2Repeat_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (startMassageErrorProhibit == true) return;
+            if (startMessageErrorProhibit == true) return;
             string setdata = tsc2Repeat.Text;
             listView1.Items[listView1.FocusedItem.Index].SubItems[7].Text = setdata;
         }
@@ -307,7 +307,7 @@ namespace MimeTor
             var data_speed_array = new string[] { "18", "17", "16", "15", "14", "13", "12", "11", "10", "09", "08", "07", "06", "05", "04", "03", "02", "01", "00" };
             // Mode codes sent in $ST: sequence 5, time 1, day of week 2, month 3, communication 6.
             string stx_cmd = "$ST:";
-            if (rbtSquence.Checked) stx_cmd += "5";
+            if (rbtSequence.Checked) stx_cmd += "5";
             else if (rbtTime.Checked) stx_cmd += "1";
             else if (rbtDayOfWeek.Checked) stx_cmd += "2";
             else if (rbtMonth.Checked) stx_cmd += "3";
@@ -317,10 +317,10 @@ namespace MimeTor
                 MessageBox.Show("항목이 선택되지 않아 전송할 수 없습니다.","DrasaNex Schedule");
                 return;
             }
-            // While startMassageErrorProhibit is true, nothing is sent and no schedule cell is
+            // While startMessageErrorProhibit is true, nothing is sent and no schedule cell is
             // changed. Here the check comes after the mode check, so a missing mode still shows
             // its message.
-            if (startMassageErrorProhibit == true) return;
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
                 // The mode command is written on its own line before the schedule frame.
@@ -332,7 +332,7 @@ namespace MimeTor
             }
             string sdata = "$SCHEDULE:";
             DateTime dt = dateTimePickerTimeStart.Value;
-            int varint;
+            int charCode;
             // Converting the hour to hex text and parsing it back as hex returns the hour
             // unchanged; adding 48 then makes one character counted up from '0'. For example,
             // 13:05 becomes '=' and '5', so each time field is exactly two characters.
@@ -340,26 +340,26 @@ namespace MimeTor
                 Convert.ToString(dt.Hour, 16), 16);
             int hextodecimal_m = Convert.ToInt32(
                 Convert.ToString(dt.Minute, 16), 16);
-            varint = hextodecimal_h + 48;
-            byte intTovar1 = (byte)(varint);
-            varint = hextodecimal_m + 48;
-            byte intTovar2 = (byte)(varint);
+            charCode = hextodecimal_h + 48;
+            byte hourChar = (byte)(charCode);
+            charCode = hextodecimal_m + 48;
+            byte minuteChar = (byte)(charCode);
             string str = (
-                Encoding.ASCII.GetString(new byte[] { intTovar1 }) +
-                Encoding.ASCII.GetString(new byte[] { intTovar2 }));
+                Encoding.ASCII.GetString(new byte[] { hourChar }) +
+                Encoding.ASCII.GetString(new byte[] { minuteChar }));
             sdata += str;
             dt = dateTimePickerTimeInterval.Value;
             hextodecimal_h = Convert.ToInt32(
                 Convert.ToString(dt.Hour, 16), 16);
             hextodecimal_m = Convert.ToInt32(
                 Convert.ToString(dt.Minute, 16), 16);
-            varint = hextodecimal_h + 48;
-            intTovar1 = (byte)(varint);
-            varint = hextodecimal_m + 48;
-            intTovar2 = (byte)(varint);
+            charCode = hextodecimal_h + 48;
+            hourChar = (byte)(charCode);
+            charCode = hextodecimal_m + 48;
+            minuteChar = (byte)(charCode);
             string TimeInterval = (
-                Encoding.ASCII.GetString(new byte[] { intTovar1 }) +
-                Encoding.ASCII.GetString(new byte[] { intTovar2 }));
+                Encoding.ASCII.GetString(new byte[] { hourChar }) +
+                Encoding.ASCII.GetString(new byte[] { minuteChar }));
             sdata += TimeInterval;
 
 
@@ -371,9 +371,9 @@ namespace MimeTor
                 dt2.Hour.ToString("D2") + dt2.Minute.ToString("D2"); ;
             sdata += str1;
 
-            // Unused slots are filled later so the frame always carries maxmunScheduleNum records,
+            // Unused slots are filled later so the frame always carries maxScheduleNum records,
             // whatever the list holds.
-            int appendNum = maxmunScheduleNum - listView1.Items.Count;
+            int appendNum = maxScheduleNum - listView1.Items.Count;
 
             for (int i = 0; i < listView1.Items.Count; i++)
             {
@@ -382,13 +382,13 @@ namespace MimeTor
                 // row, and stored patterns start at 43.
                 sdata += strSubItem.Substring(0, 2);
 
-                int nonnum1 = Convert.ToInt32(strSubItem.Substring(0, 2));
+                int patternNum = Convert.ToInt32(strSubItem.Substring(0, 2));
 
                 strSubItem = listView1.Items[i].SubItems[2].Text;
                 // A colour row stores its colour only in the item's BackColor; R, G and B are sent
                 // in the speed, NOP and length slots in place of those settings.
                 System.Drawing.Color color1 = listView1.Items[i].BackColor;
-                if (nonnum1 == 42)//ScheduleColor
+                if (patternNum == 42)//ScheduleColor
                 {
                     sdata += int2ascii(color1.R);
                 }//r
@@ -407,7 +407,7 @@ namespace MimeTor
                     sdata += data_speed_array[_idx];
                 }
                 strSubItem = listView1.Items[i].SubItems[3].Text;
-                if (nonnum1 == 42)//ScheduleColor
+                if (patternNum == 42)//ScheduleColor
                 {
                     // Green gets a "00" prefix inside the slot that pattern rows fill with four
                     // NOP digits.
@@ -426,7 +426,7 @@ namespace MimeTor
                 }
 
                 strSubItem = listView1.Items[i].SubItems[4].Text;
-                if (nonnum1 == 42)//ScheduleColor
+                if (patternNum == 42)//ScheduleColor
                 {
                     sdata += int2ascii(color1.B);
                 }//b
@@ -449,11 +449,11 @@ namespace MimeTor
                 else if (strSubItem == "One") sdata += "0";
                 else sdata += "1";
 
-                if (rbtSquence.Checked)
+                if (rbtSequence.Checked)
                 {
                     // In sequence mode the colour row sends its hold time and stored patterns send
                     // their repeat count, each as one character.
-                    if (nonnum1 < 43)
+                    if (patternNum < 43)
                     {
                         strSubItem = listView1.Items[i].SubItems[6].Text;
                         if (strSubItem == "-")
@@ -462,14 +462,14 @@ namespace MimeTor
                         }
                         else
                         {
-                            string[] idsplay = {"1초","2초","3초","4초","5초","6초","7초","8초","9초","10초",
+                            string[] holdTimes = {"1초","2초","3초","4초","5초","6초","7초","8초","9초","10초",
                         "15초","20초","30초","40초","50초","1분","2분","5분","10분","20분",
                         "30분","1시간","2시간","5시간"};
                             // The hold choice is sent as its list position counted up from '0':
                             // "1초" becomes '0' and "10초" becomes '9'.
-                            byte idsplayToAscii = (byte)(Array.IndexOf(idsplay, strSubItem) + 48);
+                            byte holdChar = (byte)(Array.IndexOf(holdTimes, strSubItem) + 48);
                             sdata += (
-                                Encoding.ASCII.GetString(new byte[] { idsplayToAscii }));
+                                Encoding.ASCII.GetString(new byte[] { holdChar }));
                         }
                     }
                     else
@@ -528,8 +528,7 @@ namespace MimeTor
             if (prev_movie_num != movie_num)
             {
                 prev_movie_num = movie_num;
-                string currentPath = Directory.GetCurrentDirectory();
-                currentPath = @"C:\Program Files (x86)\DrasaNex\DrasaNex schedule\video\" + name + ".avi";
+                string currentPath = @"C:\Program Files (x86)\DrasaNex\DrasaNex schedule\video\" + name + ".avi";
                 try
                 {
                     capture = CvCapture.FromFile(currentPath);
@@ -539,7 +538,7 @@ namespace MimeTor
                     timerMoviePlay.Interval = Convert.ToInt32(1.0 / capture.Fps * 1000);
                     src = capture.QueryFrame();
                     frameCount = 0;
-                    pboxLpl.Visible = true;
+                    pboxIpl.Visible = true;
                 }
                 catch (Exception ee)
                 {
@@ -582,12 +581,12 @@ namespace MimeTor
             // Same speed code table as the schedule frame, so list position 0 sends "18" and the
             // last position sends "00".
             var data_speed_array = new string[] { "18", "17", "16", "15", "14", "13", "12", "11", "10", "09", "08", "07", "06", "05", "04", "03", "02", "01", "00" };
-            string igi = "$PAT_SPEED:" + data_speed_array[cboxPatS.SelectedIndex];
-            Console.WriteLine(igi);
-            if (startMassageErrorProhibit == true) return;
+            string strCommand = "$PAT_SPEED:" + data_speed_array[cboxPatS.SelectedIndex];
+            Console.WriteLine(strCommand);
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK14";
             }
             else
@@ -617,12 +616,12 @@ namespace MimeTor
                 if (cboxPatN.SelectedIndex > 255) cboxPatN.SelectedIndex = 255;
             }
             // Three digits, so index 7 sends "$PAT_NOP:007".
-            string igi = "$PAT_NOP:" + cboxPatN.SelectedIndex.ToString("D3");
-            Console.WriteLine(igi);
-            if (startMassageErrorProhibit == true) return;
+            string strCommand = "$PAT_NOP:" + cboxPatN.SelectedIndex.ToString("D3");
+            Console.WriteLine(strCommand);
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK15";
             }
             else
@@ -633,11 +632,11 @@ namespace MimeTor
 
         private void cboxPatL_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string igi = "$PAT_LENGTH:" + cboxPatL.SelectedIndex.ToString("D2");
-            if (startMassageErrorProhibit == true) return;
+            string strCommand = "$PAT_LENGTH:" + cboxPatL.SelectedIndex.ToString("D2");
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK16";
             }
             else
@@ -650,11 +649,11 @@ namespace MimeTor
         {
             // All three correction boxes are sent together, so changing any one resends R, G and B
             // in that order.
-            string igi = "$RGB_COR:" + cboxCorR.Text + cboxCorG.Text + cboxCorB.Text;
-            if (startMassageErrorProhibit == true) return;
+            string strCommand = "$RGB_COR:" + cboxCorR.Text + cboxCorG.Text + cboxCorB.Text;
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK17";
             }
             else
@@ -665,11 +664,11 @@ namespace MimeTor
 
         private void cboxCorG_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string igi = "$RGB_COR:" + cboxCorR.Text + cboxCorG.Text + cboxCorB.Text;
-            if (startMassageErrorProhibit == true) return;
+            string strCommand = "$RGB_COR:" + cboxCorR.Text + cboxCorG.Text + cboxCorB.Text;
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK17";
             }
             else
@@ -680,11 +679,11 @@ namespace MimeTor
 
         private void cboxCorB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string igi = "$RGB_COR:" + cboxCorR.Text + cboxCorG.Text + cboxCorB.Text;
-            if (startMassageErrorProhibit == true) return;
+            string strCommand = "$RGB_COR:" + cboxCorR.Text + cboxCorG.Text + cboxCorB.Text;
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK17";
             }
             else
@@ -696,20 +695,20 @@ namespace MimeTor
 
         private void chBoxWOff_CheckedChanged(object sender, EventArgs e)
         {
-            string igi = "";
+            string strCommand = "";
             if (chBoxWOff.Checked == true)
             {
-                igi = "$RGBW_W_OFF:1";
+                strCommand = "$RGBW_W_OFF:1";
             }
             else
             {
-                igi = "$RGBW_W_OFF:0";
+                strCommand = "$RGBW_W_OFF:0";
             }
-            Console.WriteLine(igi);
-            if (startMassageErrorProhibit == true) return;
+            Console.WriteLine(strCommand);
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK18";
             }
             else
@@ -721,12 +720,12 @@ namespace MimeTor
         private void cBoxPatMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Two digits, so index 3 sends "$PAT_MODE:03".
-            string igi = "$PAT_MODE:" + cBoxPatMode.SelectedIndex.ToString("D2");
-            Console.WriteLine(igi);
-            if (startMassageErrorProhibit == true) return;
+            string strCommand = "$PAT_MODE:" + cBoxPatMode.SelectedIndex.ToString("D2");
+            Console.WriteLine(strCommand);
+            if (startMessageErrorProhibit == true) return;
             if (serialPort1.IsOpen == true)
             {
-                serialPort1.WriteLine(igi);
+                serialPort1.WriteLine(strCommand);
                 ackCheckCompare = "$OK19";
             }
             else

@@ -9,7 +9,7 @@ namespace MimeTor
 {
     public partial class Form1 : Form
     {
-        private enum enumDesableOption
+        private enum enumDisableOption
         {
             /// <summary>
             /// Hold is zero, so an unset field of this enum means hold.

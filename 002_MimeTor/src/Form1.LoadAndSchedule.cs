@@ -17,21 +17,21 @@ namespace MimeTor
         private string strFilePath = Path.Combine(Application.StartupPath, "schedule.lhc");
         private int expireYear, expireMonth, expireDate;
         private int frameCount, movie_num, prev_movie_num = -1, movieCurrentNum;
-        private int maxmunScheduleNum = 30;
+        private int maxScheduleNum = 30;
         private Color pColor = Color.Red;
-        // One entry per tscBoxName item (enumDesableOption: 0 hold, 1 +speed, 2 +length, 3 +AP).
-        private int[] pattenStatus = { 0, 1, 1, 2, 2, 3, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2,
+        // One entry per tscBoxName item (enumDisableOption: 0 hold, 1 +speed, 2 +length, 3 +AP).
+        private int[] patternStatus = { 0, 1, 1, 2, 2, 3, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2,
                                        3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 0, 0 };
         private int ScheduleMode = 0;
         private int scheduleIntervalSec;
         private DateTime scheduleTimeInterval;
-        private bool startMassageErrorProhibit = false;
+        private bool startMessageErrorProhibit = false;
         private CvCapture capture;
         private Mat src;
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            startMassageErrorProhibit = true;
+            startMessageErrorProhibit = true;
             comportInit();
 
             string[] speed = { "H(최고)", "+8", "+7", "+6", "+5", "+4", "+3", "+2", "+1", "0", "-1", "-2", "-3", "-4", "-5", "-6", "-7", "-8", "L(최소)" };
@@ -71,7 +71,7 @@ namespace MimeTor
             cboxPatS.SelectedIndex = 9; cboxPatN.SelectedIndex = 170; cboxPatL.SelectedIndex = 0; cBoxPatMode.SelectedIndex = 0;
             btnColor.BackColor = pColor;
             dateTimePickerTimeInterval_ValueChanged(this, null);
-            startMassageErrorProhibit = false;
+            startMessageErrorProhibit = false;
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace MimeTor
             tscboxNop.SelectedIndex = Convert.ToInt32(l[n++]);
             cboxRGBOrder.SelectedIndex = Convert.ToInt32(l[n++]);
 
-            cboxGPSResetEn.Checked = Convert.ToBoolean(l[n++]);
+            chboxGPSResetEn.Checked = Convert.ToBoolean(l[n++]);
             dtimeGPSResetTime.Value = DateTime.Parse(l[n++]);
 
             dateTimePickerTimeStart1.Value = DateTime.Parse(l[n++]);
@@ -116,7 +116,7 @@ namespace MimeTor
                 lboxLoadFile.Items.Add(files[i]);
 
             string[] szKind = l[n++].Split(',');
-            rbtSquence.Checked = Convert.ToBoolean(szKind[0]);
+            rbtSequence.Checked = Convert.ToBoolean(szKind[0]);
             rbtTime.Checked = Convert.ToBoolean(szKind[1]);
             rbtDayOfWeek.Checked = Convert.ToBoolean(szKind[2]);
             rbtMonth.Checked = Convert.ToBoolean(szKind[3]);
@@ -203,7 +203,7 @@ namespace MimeTor
                 capture.Dispose();
                 return;
             }
-            pboxLpl.ImageIpl = src;
+            pboxIpl.ImageIpl = src;
             frameCount++;
             src = capture.QueryFrame();
         }

@@ -44,7 +44,7 @@ namespace MimeTor
             cFile.WriteLine(tscboxNop.SelectedIndex.ToString());
             cFile.WriteLine(cboxRGBOrder.SelectedIndex.ToString());
 
-            cFile.WriteLine(cboxGPSResetEn.Checked.ToString());
+            cFile.WriteLine(chboxGPSResetEn.Checked.ToString());
             cFile.WriteLine( dtimeGPSResetTime.Value.ToString());
 
             cFile.WriteLine(dateTimePickerTimeStart1.Value.ToString());
@@ -72,7 +72,7 @@ namespace MimeTor
             }
             cFile.WriteLine();
 
-            szKind = rbtSquence.Checked.ToString() + c + rbtTime.Checked.ToString() + c + rbtDayOfWeek.Checked.ToString() + c + rbtMonth.Checked.ToString() + c + rbtCommunication.Checked.ToString();
+            szKind = rbtSequence.Checked.ToString() + c + rbtTime.Checked.ToString() + c + rbtDayOfWeek.Checked.ToString() + c + rbtMonth.Checked.ToString() + c + rbtCommunication.Checked.ToString();
             cFile.WriteLine(szKind);
             cFile.WriteLine(dateTimePickerTimeStart.Value.ToString());
             cFile.WriteLine(dateTimePickerTimeInterval.Value.ToString());
@@ -144,11 +144,11 @@ namespace MimeTor
                 // Loading a file sets the combo boxes and pickers. While this flag is true their
                 // change handlers do not send commands to the device or show port errors. It is
                 // cleared after the load finishes.
-                startMassageErrorProhibit = true;
+                startMessageErrorProhibit = true;
                 listView1.Clear();
                 lboxLoadFile.Items.Clear();
                 FileLoadAlldata( szFilePath );
-                startMassageErrorProhibit = false;
+                startMessageErrorProhibit = false;
             }
         }
 
@@ -279,30 +279,30 @@ namespace MimeTor
 
         }
 
-        private void rbtSquence_MouseClick(object sender, MouseEventArgs e)
+        private void rbtSequence_MouseClick(object sender, MouseEventArgs e)
         {
-            ScheduleMode = 0;
+            ScheduleMode = (int)enumDispSchedule.srbtSquence;
             
             scheduleProc();
         }
 
         private void rbtTime_MouseClick(object sender, MouseEventArgs e)
         {          
-            ScheduleMode = 1;
+            ScheduleMode = (int)enumDispSchedule.srbtTime;
             
             scheduleProc();
         }
 
         private void rbtDayOfWeek_MouseClick(object sender, MouseEventArgs e)
         {
-            ScheduleMode = 2;
+            ScheduleMode = (int)enumDispSchedule.srbtDayOfWeek;
 
             scheduleProc();
         }
 
         private void rbtMonth_MouseClick(object sender, MouseEventArgs e)
         {
-            ScheduleMode = 3;
+            ScheduleMode = (int)enumDispSchedule.srbtMonth;
 
             scheduleProc();
         }
@@ -312,7 +312,7 @@ namespace MimeTor
             // Communication mode starts counting from 0 again.
             movieCurrentNum = 0;
             
-            ScheduleMode = 4;
+            ScheduleMode = (int)enumDispSchedule.srbtRs232;
 
             scheduleProc();
         }
@@ -413,13 +413,13 @@ namespace MimeTor
             {
                 try
                 {
-                    string stringguide = str.Substring(l+3, 2);
+                    string ackCode = str.Substring(l+3, 2);
                     // The two-digit code after "$OK" is compared with the code of the command
                     // still waiting for an ack ("$OKnn"). When nothing is pending, ackCheckCompare
                     // is empty and Substring throws. The empty catch below then drops the reply
                     // without a message.
-                    string stringguideCompare = ackCheckCompare.Substring(3, 2);
-                    if (stringguide == stringguideCompare)
+                    string pendingAckCode = ackCheckCompare.Substring(3, 2);
+                    if (ackCode == pendingAckCode)
                     {
                         System.Windows.MessageBox.Show("전송 되었습니다.", "DrasaNex Schedule");
                         ackCheckCompare = "";
@@ -435,11 +435,11 @@ namespace MimeTor
                 {
                     // Replies other than "$OK" are told apart by their first six characters. A
                     // reply shorter than six characters throws and is ignored by the outer catch.
-                    string stringguide = str.Substring(0, 6);
+                    string replyHead = str.Substring(0, 6);
 
-                    if (stringguide == "$FILE:")
+                    if (replyHead == "$FILE:")
                     {
-                        int inumber2 = 0;
+                        int fileCount = 0;
                         l = str.LastIndexOf("$FILE:");
                         if (l >= 0)
                         {
@@ -447,19 +447,19 @@ namespace MimeTor
                             // Every comma-separated field after the first is a file name. The
                             // count shown is the index of the last field, which equals the number
                             // of names.
-                            string[] numbers2 = str.Split(',');
+                            string[] fields = str.Split(',');
                             lboxLoadFile.Items.Clear();
-                            for (int i = 1; i < numbers2.Length; i++)
+                            for (int i = 1; i < fields.Length; i++)
                             {
-                                lboxLoadFile.Items.Add(numbers2[i]);
-                                inumber2 = i;
+                                lboxLoadFile.Items.Add(fields[i]);
+                                fileCount = i;
                             }
                         }
 
-                        System.Windows.MessageBox.Show(inumber2.ToString() + "개 파일을 읽었습니다.",
+                        System.Windows.MessageBox.Show(fileCount.ToString() + "개 파일을 읽었습니다.",
                                        "DrasaNex Schedule");
                     }
-                    else if (stringguide == "$PLAY:")  // $Play:스케줄모드 파일번호
+                    else if (replyHead == "$PLAY:")  // $Play:스케줄모드 파일번호
                     {
                         try
                         {
@@ -473,42 +473,42 @@ namespace MimeTor
                             if (strRcvMode == "05")
                             {
                                 strRcvMode = "스케줄 순차 ";
-                                int iRevNum = Convert.ToInt32(strRcvNum);
-                                strRcvNum = iRevNum.ToString() + "번";
+                                int iRcvNum = Convert.ToInt32(strRcvNum);
+                                strRcvNum = iRcvNum.ToString() + "번";
                             }
                             else if (strRcvMode == "01")
                             {
                                 strRcvMode = "스케쥴 시간 ";
-                                int iRevNum = Convert.ToInt32(strRcvNum);
+                                int iRcvNum = Convert.ToInt32(strRcvNum);
                                 // In time mode the number indexes a listView1 row. A number past
                                 // the row count throws, and the label keeps its old text.
-                                strRcvNum = iRevNum.ToString() + "번" +  " " + listView1.Items[iRevNum].SubItems[0].Text;
+                                strRcvNum = iRcvNum.ToString() + "번" +  " " + listView1.Items[iRcvNum].SubItems[0].Text;
                             }
                             else if (strRcvMode == "02")
                             {
                                 strRcvMode = "스케쥴 요일 ";
-                                int iRevNum = Convert.ToInt32(strRcvNum);
+                                int iRcvNum = Convert.ToInt32(strRcvNum);
                                 // Day index 0 is Monday. Only 0 to 6 are valid.
                                 string[] strDayofWeek = new string[7] { "월요일", "화요일", "수요일", "목요일", "금요일", "토요일", "일요일" };
-                                strRcvNum = strDayofWeek[iRevNum];
+                                strRcvNum = strDayofWeek[iRcvNum];
                             }
                             else if (strRcvMode == "03")
                             {
                                 strRcvMode = "스케쥴 달 ";
                                 // The month number arrives 0-based, so 0 is shown as month 1.
-                                int iRevNum = Convert.ToInt32(strRcvNum)+1;
-                                strRcvNum = iRevNum.ToString() + "월";
+                                int iRcvNum = Convert.ToInt32(strRcvNum)+1;
+                                strRcvNum = iRcvNum.ToString() + "월";
                             }
                             else if (strRcvMode == "06")
                             {
                                 strRcvMode = "스케줄 통신 ";
-                                int iRevNum = Convert.ToInt32(strRcvNum);
-                                strRcvNum = iRevNum.ToString() + "번";
+                                int iRcvNum = Convert.ToInt32(strRcvNum);
+                                strRcvNum = iRcvNum.ToString() + "번";
                             }
                             else if (strRcvMode == "04")
                             {
                                 strRcvMode = "즉시전송 ";
-                                int iRevNum = Convert.ToInt32(strRcvNum);
+                                int iRcvNum = Convert.ToInt32(strRcvNum);
                                 strRcvNum = "";
                             }
 
@@ -518,7 +518,7 @@ namespace MimeTor
                             }
                             else
                             {
-                                labReadFileName.Text = labReadFileName.Text = strRcvMode + strRcvNum + " " + strPlayData;
+                                labReadFileName.Text = strRcvMode + strRcvNum + " " + strPlayData;
                             }
                         }
                         catch
@@ -612,8 +612,8 @@ namespace MimeTor
         {
 
             string convIndex = Convert.ToString(index, 10);
-            int iCovIndex = int.Parse(convIndex);
-            convIndex = iCovIndex.ToString("D2");
+            int iConvIndex = int.Parse(convIndex);
+            convIndex = iConvIndex.ToString("D2");
 
             // The speed index maps to a reversed code: index 0 sends "18" and index 18 sends "00".
             // An index outside 0 to 18 throws.
@@ -623,21 +623,17 @@ namespace MimeTor
             // The combo index is 0-based, while the device gets the 1-based count. Index 170 is
             // sent as "0171".
             string convNop = Convert.ToString(inNop + 1, 10);
-            int iCovNop = int.Parse(convNop);
-            convNop = iCovNop.ToString("D4");
+            int iConvNop = int.Parse(convNop);
+            convNop = iConvNop.ToString("D4");
 
             string convLength = Convert.ToString(inLength + 1, 10);
-            int iCovconvLength = int.Parse(convLength);
-            convLength = iCovconvLength.ToString("D2");
+            int iConvLength = int.Parse(convLength);
+            convLength = iConvLength.ToString("D2");
 
             // No padding here, so an AP index of 10 or more would widen the string by a character.
             string convAP = Convert.ToString(inAP, 10);
 
-            string scheduleParam;
-
-            scheduleParam = convIndex + convSpeed + convNop + convLength + convAP + "0";   //deley
-
-            return scheduleParam;
+            return convIndex + convSpeed + convNop + convLength + convAP + "0";   //delay
         }
 
         //현재 색 전송.
@@ -689,7 +685,7 @@ namespace MimeTor
         private void btnSettingSend_Click(object sender, EventArgs e)
         {
             string[] szspeed = new string[19] { "18", "17", "16", "15", "14", "13", "12", "11", "10", "09", "08", "07", "06", "05", "04", "03", "02", "01", "00" };
-            string[] szbritnessEng = new string[] { "31", "30", "29", "28", "27", "26", "25", "24", "23", "22", "21", "20", "19", "18", "17", "16", "15", "14", "13", "12", "11", "10", "09", "08", "07", "06", "05", "04", "03", "02", "01", "00" };
+            string[] szBrightness = new string[] { "31", "30", "29", "28", "27", "26", "25", "24", "23", "22", "21", "20", "19", "18", "17", "16", "15", "14", "13", "12", "11", "10", "09", "08", "07", "06", "05", "04", "03", "02", "01", "00" };
 
             string strCommand;
 
@@ -699,7 +695,7 @@ namespace MimeTor
                                         DateTime.Now.Hour.ToString("D2") + DateTime.Now.Minute.ToString("D2") + DateTime.Now.Second.ToString("D2");
             // Brightness index i sends 31 − i as two digits, so index 0 is "31" and index 31 is
             // "00". Speed index i sends 18 − i.
-            strCommand += szbritnessEng[cboxBright.SelectedIndex];
+            strCommand += szBrightness[cboxBright.SelectedIndex];
             strCommand += szspeed[cboxSpeed.SelectedIndex];
 
             DateTime dtOnTime = dateTimePickerTimeStart1.Value;
@@ -711,15 +707,12 @@ namespace MimeTor
                 szOnOff = "0";
             // On/off flag then HHmm on and HHmm off, for example "1" "1830" "0600".
             strCommand += szOnOff + dtOnTime.Hour.ToString("D2") + dtOnTime.Minute.ToString("D2") + dtOffTime.Hour.ToString("D2") + dtOffTime.Minute.ToString("D2");
-            string szMode = "";
-
             // A fixed "0" keeps the field positions that follow.
-            szMode = "0";   //rfu
-            strCommand += szMode;
+            strCommand += "0";   //rfu
 
 
             string szGpsEn = "";
-            if (cboxGPSResetEn.Checked == true)
+            if (chboxGPSResetEn.Checked == true)
                 szGpsEn = "1";
             else
                 szGpsEn = "0";
@@ -748,7 +741,7 @@ namespace MimeTor
         /// Points per output: DMX RGB 512 gives 171, RGB 1024 gives 340, RGBW 512 gives 128, RGBW
         /// 1024 gives 256, and the WS28XX and LDT modes give 512. Any other text also gives 171.
         /// </summary>
-        private int nopNumCaculation()
+        private int nopNumCalculation()
         {
             int nopNum = 0;
             if (cboxOutMode.Text == "DMXRGB512")
@@ -793,8 +786,7 @@ namespace MimeTor
         {
             tscboxNop.Items.Clear();
             tsc2Nop.Items.Clear();
-            int nopNum = 0;
-            nopNum = nopNumCaculation();
+            int nopNum = nopNumCalculation();
 
             for (int i = 1; i < nopNum + 1; i++)
             {
@@ -812,7 +804,7 @@ namespace MimeTor
             string strCommand = "$OUTMODE:" + cboxOutMode.SelectedIndex.ToString();
             // Skipped while a schedule file is loading so that restored values are not pushed to
             // the device one by one.
-            if ( startMassageErrorProhibit == false ) { 
+            if ( startMessageErrorProhibit == false ) { 
                 if (serialPort1.IsOpen == true)
                 {
                     serialPort1.WriteLine(strCommand);
@@ -827,7 +819,7 @@ namespace MimeTor
         {
 
             string strCommand = "$ORDER:" + cboxRGBOrder.SelectedIndex.ToString();
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -841,7 +833,7 @@ namespace MimeTor
 
         private void cboxBright_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string[] szbritnessEng = new string[] { "31", "30", "29", "28", "27", "26", "25", "24", "23", "22", "21", "20", "19", "18", "17", "16", "15", "14", "13", "12", "11", "10", "09", "08", "07", "06", "05", "04", "03", "02", "01", "00" };
+            string[] szBrightness = new string[] { "31", "30", "29", "28", "27", "26", "25", "24", "23", "22", "21", "20", "19", "18", "17", "16", "15", "14", "13", "12", "11", "10", "09", "08", "07", "06", "05", "04", "03", "02", "01", "00" };
 
             // The three colour correction boxes follow brightness inversely: index 0 selects 31 in
             // each.
@@ -852,9 +844,9 @@ namespace MimeTor
             Console.WriteLine(31 - cboxBright.SelectedIndex);
 
             string strCommand;
-            strCommand = "$BRIGHT:" + szbritnessEng[cboxBright.SelectedIndex];
+            strCommand = "$BRIGHT:" + szBrightness[cboxBright.SelectedIndex];
 
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -872,7 +864,7 @@ namespace MimeTor
 
 
             string strCommand = "$SPEED:" + szspeed[cboxSpeed.SelectedIndex];
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -891,7 +883,7 @@ namespace MimeTor
 
             string strCommand = "$SMODE:" + szMode[cboxMode.SelectedIndex];
 
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -918,7 +910,7 @@ namespace MimeTor
             currentTimeOnOffTimeSend();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnTimeSend_Click(object sender, EventArgs e)
         {
             currentTimeOnOffTimeSend();
         }
@@ -926,7 +918,7 @@ namespace MimeTor
         private void dtimeGPSResetTime_ValueChanged(object sender, EventArgs e)
         {
             string szGpsEn = "";
-            if (cboxGPSResetEn.Checked == true)
+            if (chboxGPSResetEn.Checked == true)
                 szGpsEn = "1";
             else
                 szGpsEn = "0";
@@ -935,7 +927,7 @@ namespace MimeTor
 
             string strCommand = "$GPS:" + szGpsEn + dtGPSresetTime.Hour.ToString("D2") + dtGPSresetTime.Minute.ToString("D2"); //GPS:1/0+12:00(시간) 0~23, 0~59 
 
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -947,10 +939,10 @@ namespace MimeTor
             }
         }
 
-        private void cboxGPSResetEn_CheckedChanged(object sender, EventArgs e)
+        private void chboxGPSResetEn_CheckedChanged(object sender, EventArgs e)
         {
             string szGpsEn = "";
-            if (cboxGPSResetEn.Checked == true)
+            if (chboxGPSResetEn.Checked == true)
                 szGpsEn = "1";
             else
                 szGpsEn = "0";
@@ -959,7 +951,7 @@ namespace MimeTor
 
             string strCommand = "$GPS:" + szGpsEn + dtGPSresetTime.Hour.ToString("D2") + dtGPSresetTime.Minute.ToString("D2"); //GPS:1/0+12:00(시간) 0~23, 0~59
 
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -976,7 +968,7 @@ namespace MimeTor
             if (!rbtModeNormal.Checked) return; // the other button sends the new mode
 
             string strCommand = "$MODE:0";
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -993,7 +985,7 @@ namespace MimeTor
             if (!rbtModeSensor.Checked) return; // the other button sends the new mode
 
             string strCommand = "$MODE:1";
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -1009,7 +1001,7 @@ namespace MimeTor
         {
 
             string strCommand = "$MODE:2";
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -1038,7 +1030,7 @@ namespace MimeTor
             DateTime dtOnTime = dateTimePickerTimeStart1.Value;
             DateTime dtOffTime = dateTimePickerTimeEnd1.Value;
             string strCommand2 = "$ONOFF:" + szOnOff + dtOnTime.Hour.ToString("D2") + dtOnTime.Minute.ToString("D2") + dtOffTime.Hour.ToString("D2") + dtOffTime.Minute.ToString("D2");
-            if (startMassageErrorProhibit == false)
+            if (startMessageErrorProhibit == false)
             {
                 if (serialPort1.IsOpen == true)
                 {
@@ -1059,41 +1051,41 @@ namespace MimeTor
 
         private void tsbtnScheduleReg_Click(object sender, EventArgs e)
         {
-            // The entry is refused once the list reaches maxmunScheduleNum.
-            if (listView1.Items.Count >= maxmunScheduleNum)
+            // The entry is refused once the list reaches maxScheduleNum.
+            if (listView1.Items.Count >= maxScheduleNum)
             {
-                System.Windows.MessageBox.Show("최대 " + maxmunScheduleNum.ToString() + "개까지 가능합니다.", "DrasaNex Schedule");
+                System.Windows.MessageBox.Show("최대 " + maxScheduleNum.ToString() + "개까지 가능합니다.", "DrasaNex Schedule");
                 return;
             }
 
-            // pattenStatus decides which parameters this pattern uses. Status 0 keeps only name,
+            // patternStatus decides which parameters this pattern uses. Status 0 keeps only name,
             // points and hold, and each higher status adds speed, then length, then AP. Unused
             // columns hold "-".
-            if (pattenStatus[tscBoxName.SelectedIndex] == 0)
+            if (patternStatus[tscBoxName.SelectedIndex] == (int)enumDisableOption.nopHold)
             {
-                ListViewItem cLISTVIEWITEM = new ListViewItem(new string[] { "-", tscBoxName.Text, "-", tscboxNop.Text, "-", "-", tscBoxHold.Text, "-" });
-                listView1.Items.Add(cLISTVIEWITEM);
+                ListViewItem item = new ListViewItem(new string[] { "-", tscBoxName.Text, "-", tscboxNop.Text, "-", "-", tscBoxHold.Text, "-" });
+                listView1.Items.Add(item);
             }
-            else if (pattenStatus[tscBoxName.SelectedIndex] == 1)
+            else if (patternStatus[tscBoxName.SelectedIndex] == (int)enumDisableOption.nopSpeedRepeat)
             {
-                ListViewItem cLISTVIEWITEM = new ListViewItem(new string[] { "-", tscBoxName.Text, tscboxSpeed.Text, tscboxNop.Text, "-", "-", tscBoxHold.Text, "-" });
-                listView1.Items.Add(cLISTVIEWITEM);
+                ListViewItem item = new ListViewItem(new string[] { "-", tscBoxName.Text, tscboxSpeed.Text, tscboxNop.Text, "-", "-", tscBoxHold.Text, "-" });
+                listView1.Items.Add(item);
             }
-            else if (pattenStatus[tscBoxName.SelectedIndex] == 2)
+            else if (patternStatus[tscBoxName.SelectedIndex] == (int)enumDisableOption.nopSpeedLengthRepeat)
             {
-                ListViewItem cLISTVIEWITEM = new ListViewItem(new string[] { "-", tscBoxName.Text, tscboxSpeed.Text, tscboxNop.Text, tscBoxLength.Text, "-", tscBoxHold.Text, "-" }); 
-                listView1.Items.Add(cLISTVIEWITEM);
+                ListViewItem item = new ListViewItem(new string[] { "-", tscBoxName.Text, tscboxSpeed.Text, tscboxNop.Text, tscBoxLength.Text, "-", tscBoxHold.Text, "-" }); 
+                listView1.Items.Add(item);
             }
-            else if (pattenStatus[tscBoxName.SelectedIndex] == 3)
+            else if (patternStatus[tscBoxName.SelectedIndex] == (int)enumDisableOption.nopSpeedLengthAPReaepat)
             {
-                ListViewItem cLISTVIEWITEM = new ListViewItem(new string[] { "-", tscBoxName.Text, tscboxSpeed.Text, tscboxNop.Text, tscBoxLength.Text, tscBoxAP.Text, tscBoxHold.Text, "-" });
-                listView1.Items.Add(cLISTVIEWITEM);
+                ListViewItem item = new ListViewItem(new string[] { "-", tscBoxName.Text, tscboxSpeed.Text, tscboxNop.Text, tscBoxLength.Text, tscBoxAP.Text, tscBoxHold.Text, "-" });
+                listView1.Items.Add(item);
             }
 
 
             // After adding, the first column is rebuilt for the current schedule type: sequence
             // number, time, weekday, month or communication number.
-            if (rbtSquence.Checked)
+            if (rbtSequence.Checked)
                 schedule_renumber();
             else if (rbtTime.Checked)
                 schedule_retime();

@@ -64,7 +64,7 @@ namespace MimeTor.Tests
             using (var f = Open())
             {
                 var name = C<ToolStripComboBox>(f, "tscBoxName");
-                foreach (int i in new[] { 0, 1, 3, 5 })  // pattenStatus 0, 1, 2, 3
+                foreach (int i in new[] { 0, 1, 3, 5 })  // patternStatus 0, 1, 2, 3
                 {
                     name.SelectedIndex = i;
                     Call(f, "tsbtnScheduleReg_Click");
@@ -132,7 +132,7 @@ namespace MimeTor.Tests
                 Assert.Equal(new[] { "1월", "2월", "3월" }, Col(f, 0).Take(3));
                 Click(f, "rbtCommunication_MouseClick");
                 Assert.Equal(new[] { "0", "1", "2" }, Col(f, 0).Take(3));
-                Click(f, "rbtSquence_MouseClick");
+                Click(f, "rbtSequence_MouseClick");
                 Assert.Equal(new[] { "1", "2", "3" }, Col(f, 0).Take(3));
             }
         }
@@ -144,7 +144,7 @@ namespace MimeTor.Tests
             string[] col0;
             using (var f = Open())
             {
-                Priv.Set(f, "startMassageErrorProhibit", true);
+                Priv.Set(f, "startMessageErrorProhibit", true);
                 C<ComboBox>(f, "cboxOutMode").SelectedIndex = 2;
                 C<ToolStripComboBox>(f, "tscboxNop").SelectedIndex = 99;
                 C<ToolStripComboBox>(f, "tscBoxHold").SelectedIndex = 3;
@@ -153,12 +153,12 @@ namespace MimeTor.Tests
                 C<ComboBox>(f, "cboxSpeed").SelectedIndex = 4;
                 C<ComboBox>(f, "cboxMode").SelectedIndex = 2;
                 C<CheckBox>(f, "chboxOnOff").Checked = true;
-                C<CheckBox>(f, "cboxGPSResetEn").Checked = true;
+                C<CheckBox>(f, "chboxGPSResetEn").Checked = true;
                 C<DateTimePicker>(f, "dtimeGPSResetTime").Value = new DateTime(2010, 1, 1, 13, 45, 0);
                 C<DateTimePicker>(f, "dateTimePickerTimeStart").Value = new DateTime(2010, 1, 1, 8, 15, 0);
                 C<DateTimePicker>(f, "dateTimePickerTimeInterval").Value = new DateTime(2010, 1, 1, 0, 45, 0);
                 C<RadioButton>(f, "rbtTime").Checked = true;
-                Priv.Set(f, "startMassageErrorProhibit", false);
+                Priv.Set(f, "startMessageErrorProhibit", false);
                 Priv.Set(f, "expireYear", 2030);
                 C<ToolStripComboBox>(f, "tscBoxName").SelectedIndex = 5;
                 Call(f, "tsbtnScheduleReg_Click");
@@ -174,11 +174,11 @@ namespace MimeTor.Tests
             using (var f = Open())
             {
                 // What lboxOpen_Click does once the file is chosen.
-                Priv.Set(f, "startMassageErrorProhibit", true);
+                Priv.Set(f, "startMessageErrorProhibit", true);
                 C<ListView>(f, "listView1").Clear();
                 C<ListBox>(f, "lboxLoadFile").Items.Clear();
                 Priv.Call(f, "FileLoadAlldata", path);
-                Priv.Set(f, "startMassageErrorProhibit", false);
+                Priv.Set(f, "startMessageErrorProhibit", false);
 
                 Assert.Equal(8, C<ListView>(f, "listView1").Columns.Count);
                 Assert.Equal(new[] { "08:15", "09:00", "09:45" }, col0);
@@ -195,7 +195,7 @@ namespace MimeTor.Tests
         {
             using (var f = Open())
             {
-                int max = C<int>(f, "maxmunScheduleNum");
+                int max = C<int>(f, "maxScheduleNum");
                 for (int i = 0; i < max; i++) Call(f, "tsbtnScheduleReg_Click");
                 string text = Message(() => Call(f, "btnReg_Click"));
                 Assert.Equal("최대 " + max + "개까지 가능합니다.", text);
@@ -227,7 +227,7 @@ namespace MimeTor.Tests
                 for (int i = 0; i < 10 && timer.Enabled; i++) Call(f, "timerMoviePlay_Tick");
                 Assert.False(timer.Enabled);
                 Assert.Equal(5, C<int>(f, "frameCount"));
-                Assert.NotNull(C<PictureBox>(f, "pboxLpl").Image);
+                Assert.NotNull(C<PictureBox>(f, "pboxIpl").Image);
             }
         }
 

@@ -47,14 +47,14 @@ namespace MimeTor.Tests
             form.Show(); // Form1_Load fills the settings
             Ctl<ComboBox>("cboxComPort").Text = pty;
             // Known settings, set without sending.
-            Priv.Set(form, "startMassageErrorProhibit", true);
+            Priv.Set(form, "startMessageErrorProhibit", true);
             Ctl<DateTimePicker>("dateTimePickerTimeStart1").Value = new DateTime(2020, 1, 1, 8, 30, 0);
             Ctl<DateTimePicker>("dateTimePickerTimeEnd1").Value = new DateTime(2020, 1, 1, 22, 5, 0);
             Ctl<DateTimePicker>("dtimeGPSResetTime").Value = new DateTime(2020, 1, 1, 3, 15, 0);
             Ctl<CheckBox>("chboxOnOff").Checked = false;
-            Ctl<CheckBox>("cboxGPSResetEn").Checked = false;
+            Ctl<CheckBox>("chboxGPSResetEn").Checked = false;
             Ctl<ComboBox>("cboxBright").SelectedIndex = 0;
-            Priv.Set(form, "startMassageErrorProhibit", false);
+            Priv.Set(form, "startMessageErrorProhibit", false);
         }
 
         public void Dispose()
@@ -150,7 +150,7 @@ namespace MimeTor.Tests
         public void Schedule_TwoRowSequence_OkClearsPendingAck()
         {
             Connect();
-            Ctl<RadioButton>("rbtSquence").Checked = true;
+            Ctl<RadioButton>("rbtSequence").Checked = true;
             Ctl<DateTimePicker>("dateTimePickerTimeStart").Value = new DateTime(2020, 1, 1, 13, 5, 0);
             Ctl<DateTimePicker>("dateTimePickerTimeInterval").Value = new DateTime(2020, 1, 1, 0, 30, 0);
             var files = Ctl<ListBox>("lboxLoadFile");
@@ -162,7 +162,7 @@ namespace MimeTor.Tests
             Click("btnReg_Click");
             Click("lboxDn_Click");
             Assert.Equal("$ST:5", Rx());
-            string pad = string.Concat(Enumerable.Repeat("990000000000", Ctl<int>("maxmunScheduleNum") - 2));
+            string pad = string.Concat(Enumerable.Repeat("990000000000", Ctl<int>("maxScheduleNum") - 2));
             Assert.Equal("$SCHEDULE:=50N08302205" + "430901719901" + "42<80010??04" + pad, Rx());
             Assert.Equal("$OK04", Ack);
             Replies(1);
@@ -174,15 +174,15 @@ namespace MimeTor.Tests
         public void SetAll_SendsEverySetting()
         {
             Connect();
-            Priv.Set(form, "startMassageErrorProhibit", true);
+            Priv.Set(form, "startMessageErrorProhibit", true);
             Ctl<ComboBox>("cboxBright").SelectedIndex = 1;
             Ctl<ComboBox>("cboxSpeed").SelectedIndex = 9;
             Ctl<CheckBox>("chboxOnOff").Checked = true;
-            Ctl<CheckBox>("cboxGPSResetEn").Checked = true;
+            Ctl<CheckBox>("chboxGPSResetEn").Checked = true;
             Ctl<ComboBox>("cboxOutMode").SelectedIndex = 2;
             Ctl<ComboBox>("cboxRGBOrder").SelectedIndex = 1;
             Ctl<ComboBox>("cboxMode").SelectedIndex = 3;
-            Priv.Set(form, "startMassageErrorProhibit", false);
+            Priv.Set(form, "startMessageErrorProhibit", false);
             Click("btnSettingSend_Click");
             string line = Rx();
             Assert.Matches(@"^\$SETALL:\d{14}", line);
@@ -198,7 +198,7 @@ namespace MimeTor.Tests
         [InlineData("cboxSpeed", 3, "$SPEED:15", "$OK06")]
         [InlineData("cboxMode", 2, "$SMODE:02", "$OK13")]
         [InlineData("chboxOnOff", 1, "$TIME:|$ONOFF:108302205", "$OK07")]
-        [InlineData("cboxGPSResetEn", 1, "$GPS:10315", "$OK09")]
+        [InlineData("chboxGPSResetEn", 1, "$GPS:10315", "$OK09")]
         [InlineData("rbtModeSensor", 1, "$MODE:1", "$OK08")] // the unchecked one sends nothing
         [InlineData("cboxPatS", 4, "$PAT_SPEED:14", "$OK14")]
         [InlineData("cboxPatN", 7, "$PAT_NOP:007", "$OK15")]
