@@ -322,7 +322,7 @@ namespace MimeTor
             typeof(Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic)
                 ?.SetValue(pBox, true, null);
 
-            // 2. 폼 위치 및 크기 설정
+            // 폼 위치 및 크기 설정
             this.StartPosition = FormStartPosition.Manual;
             base.Location = new Point(0, 0);
             this.ClientSize = new Size(1920, 1080);

@@ -7,7 +7,7 @@ using Loc = MimeTor.Form1.Location;
 
 namespace MimeTor.Tests
 {
-    /// <summary>Copy point and fills, block move and number move (jobs 7, 8, 9 of 001).</summary>
+    /// <summary>Copy point and fills, block move and number move.</summary>
     public class EditTests
     {
         static readonly MouseEventArgs Left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);

@@ -13,7 +13,7 @@ using Loc = MimeTor.Form1.Location;
 
 namespace MimeTor.Tests
 {
-    /// <summary>The main window's jobs: start and restore, placing, deleting, undo, ports, overlap, files.</summary>
+    /// <summary>The main window: start and restore, placing, deleting, undo, ports, overlap, files.</summary>
     public class Form1MainTests
     {
         // Form1 as the program starts it (shown, or only loaded), then back to 4 empty ports whatever the last close saved.

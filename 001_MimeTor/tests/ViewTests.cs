@@ -7,7 +7,7 @@ using Loc = MimeTor.Form1.Location;
 
 namespace MimeTor.Tests
 {
-    /// <summary>The view: picture, zoom, scrolling, labels and overlays (jobs 2, 3, 8, 9 of 001).</summary>
+    /// <summary>The view: picture, zoom, scrolling, labels and overlays.</summary>
     public class ViewTests
     {
         static Form1 Shown()

@@ -13,7 +13,7 @@ using Xunit;
 namespace MimeTor.Tests
 {
     /// <summary>
-    /// 002's serial jobs against the stand-in controller (stubs/led_controller.py) on a pty; the
+    /// 002's serial link against the stand-in controller (stubs/led_controller.py) on a pty; the
     /// pty shim is preloaded into the test host by obj/pty.runsettings.
     /// </summary>
     public class SerialTests : IDisposable
