@@ -676,7 +676,7 @@ namespace MimeTor
             // 
             this.cboxMaxChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxMaxChannel.FormattingEnabled = true;
-            this.cboxMaxChannel.Items.AddRange(Enumerable.Range(1, 64).Select(i => (object)i.ToString()).ToArray());
+            this.cboxMaxChannel.Items.AddRange(Enumerable.Range(1, 64).Select(i => i.ToString()).ToArray());
             this.cboxMaxChannel.Location = new System.Drawing.Point(6, 18);
             this.cboxMaxChannel.Name = "cboxMaxChannel";
             this.cboxMaxChannel.Size = new System.Drawing.Size(45, 20);
@@ -697,7 +697,7 @@ namespace MimeTor
             // 
             this.cboxMaxNop.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxMaxNop.FormattingEnabled = true;
-            this.cboxMaxNop.Items.AddRange(Enumerable.Range(1, 1024).Select(i => (object)i.ToString()).ToArray());
+            this.cboxMaxNop.Items.AddRange(Enumerable.Range(1, 1024).Select(i => i.ToString()).ToArray());
             this.cboxMaxNop.Location = new System.Drawing.Point(59, 18);
             this.cboxMaxNop.Name = "cboxMaxNop";
             this.cboxMaxNop.Size = new System.Drawing.Size(55, 20);
@@ -832,7 +832,7 @@ namespace MimeTor
             // 
             this.cboxCopyNum.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxCopyNum.FormattingEnabled = true;
-            this.cboxCopyNum.Items.AddRange(Enumerable.Range(1, 1024).Select(i => (object)i.ToString()).ToArray());
+            this.cboxCopyNum.Items.AddRange(Enumerable.Range(1, 1024).Select(i => i.ToString()).ToArray());
             this.cboxCopyNum.Location = new System.Drawing.Point(628, 18);
             this.cboxCopyNum.Name = "cboxCopyNum";
             this.cboxCopyNum.Size = new System.Drawing.Size(45, 20);
@@ -849,7 +849,7 @@ namespace MimeTor
             // 
             this.cboxNumInterval.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxNumInterval.FormattingEnabled = true;
-            this.cboxNumInterval.Items.AddRange(Enumerable.Range(1, 1024).Select(i => (object)i.ToString()).ToArray());
+            this.cboxNumInterval.Items.AddRange(Enumerable.Range(1, 1024).Select(i => i.ToString()).ToArray());
             this.cboxNumInterval.Location = new System.Drawing.Point(679, 18);
             this.cboxNumInterval.Name = "cboxNumInterval";
             this.cboxNumInterval.Size = new System.Drawing.Size(45, 20);
@@ -900,7 +900,7 @@ namespace MimeTor
             // 
             this.cboxCopySelectChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxCopySelectChannel.FormattingEnabled = true;
-            this.cboxCopySelectChannel.Items.AddRange(Enumerable.Range(1, 64).Select(i => (object)i.ToString()).ToArray());
+            this.cboxCopySelectChannel.Items.AddRange(Enumerable.Range(1, 64).Select(i => i.ToString()).ToArray());
             this.cboxCopySelectChannel.Location = new System.Drawing.Point(829, 18);
             this.cboxCopySelectChannel.Name = "cboxCopySelectChannel";
             this.cboxCopySelectChannel.Size = new System.Drawing.Size(45, 20);
@@ -924,7 +924,7 @@ namespace MimeTor
             // 
             this.cboxCopyDestination.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxCopyDestination.FormattingEnabled = true;
-            this.cboxCopyDestination.Items.AddRange(Enumerable.Range(1, 64).Select(i => (object)i.ToString()).ToArray());
+            this.cboxCopyDestination.Items.AddRange(Enumerable.Range(1, 64).Select(i => i.ToString()).ToArray());
             this.cboxCopyDestination.Location = new System.Drawing.Point(896, 18);
             this.cboxCopyDestination.Name = "cboxCopyDestination";
             this.cboxCopyDestination.Size = new System.Drawing.Size(45, 20);
@@ -941,7 +941,7 @@ namespace MimeTor
             // 
             this.cboxCopyRepeat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxCopyRepeat.FormattingEnabled = true;
-            this.cboxCopyRepeat.Items.AddRange(Enumerable.Range(1, 64).Select(i => (object)i.ToString()).ToArray());
+            this.cboxCopyRepeat.Items.AddRange(Enumerable.Range(1, 64).Select(i => i.ToString()).ToArray());
             this.cboxCopyRepeat.Location = new System.Drawing.Point(947, 18);
             this.cboxCopyRepeat.Name = "cboxCopyRepeat";
             this.cboxCopyRepeat.Size = new System.Drawing.Size(45, 20);

@@ -68,7 +68,7 @@ namespace MimeTor
         private void SeekToFrame(int targetFrameValue)
         {
             long bufferSize = buffer.Length;
-            long pos = MAZ_HEADER_SIZE + (long)targetFrameValue * bufferSize;
+            long pos = MAZ_HEADER_SIZE + targetFrameValue * bufferSize;
 
             if (pos < MAZ_HEADER_SIZE) pos = MAZ_HEADER_SIZE;
             if (pos > fs.Length) pos = fs.Length;

@@ -30,7 +30,6 @@ namespace MimeTor
 
             StreamWriter cFile = new StreamWriter(strPathName);
 
-            string szKind;
             string c = ",";
 
             cFile.WriteLine(tscBoxName.SelectedIndex.ToString());
@@ -72,8 +71,7 @@ namespace MimeTor
             }
             cFile.WriteLine();
 
-            szKind = rbtSequence.Checked.ToString() + c + rbtTime.Checked.ToString() + c + rbtDayOfWeek.Checked.ToString() + c + rbtMonth.Checked.ToString() + c + rbtCommunication.Checked.ToString();
-            cFile.WriteLine(szKind);
+            cFile.WriteLine(rbtSequence.Checked.ToString() + c + rbtTime.Checked.ToString() + c + rbtDayOfWeek.Checked.ToString() + c + rbtMonth.Checked.ToString() + c + rbtCommunication.Checked.ToString());
             cFile.WriteLine(dateTimePickerTimeStart.Value.ToString());
             cFile.WriteLine(dateTimePickerTimeInterval.Value.ToString());
             cFile.WriteLine(chboxOnOff.Checked.ToString());
@@ -83,9 +81,7 @@ namespace MimeTor
             // One row of ARGB colours, one per schedule entry, each followed by a comma.
             for (int i = 0; i < listView1.Items.Count; i++)
             {
-                Color pColorMemory;
-                pColorMemory = listView1.Items[i].BackColor;
-                cFile.Write(pColorMemory.ToArgb().ToString() + c);
+                cFile.Write(listView1.Items[i].BackColor.ToArgb().ToString() + c);
             }
             cFile.WriteLine("");
 
